@@ -1,0 +1,67 @@
+using Kiosko.Services.Database.Models;
+using Kiosko.Utils;
+using SQLite;
+
+namespace Kiosko.Services.Database;
+
+/// <summary>
+/// Each instance opens its own connection the first time it is used.
+/// </summary>
+public class KioskDatabase
+{
+    SQLiteAsyncConnection Database;
+    public KioskDatabase() { }
+
+    async Task Init()
+    {
+        // Not guarded against concurrent callers, so two calls that overlap can both create a
+        // connection.
+        if (Database is not null)
+            return;
+
+        try
+        {
+            Database = new SQLiteAsyncConnection(KioskConstants.DatabasePath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create | SQLiteOpenFlags.SharedCache);
+            await Database.CreateTableAsync<Configuration>();
+        }
+        catch (Exception ex)
+        {
+            // Errors are only written out; Database may remain null, and the next call then fails
+            // with a null reference.
+            Console.WriteLine(ex);
+        }
+    }
+
+    public async Task<Configuration> GetConfiguration()
+    {
+        await Init();
+        // Returns null when the table is empty.
+        return await Database.Table<Configuration>().FirstOrDefaultAsync();
+    }
+    public async Task<int> SaveConfiguration(Configuration item)
+    {
+        await Init();
+        return await Database.InsertAsync(item);
+    }
+
+    public async Task<int> UpdateConfiguration(Configuration item)
+    {
+        await Init();
+        return await Database.UpdateAsync(item);
+    }
+
+    public async Task<int> DeleteConfiguration(Configuration item)
+    {
+        try
+        {
+            await Init();
+            return await Database.DeleteAsync(item);
+        }
+        catch (Exception ex)
+        {
+            Console.WriteLine(ex.Message);
+            // -1 means an exception occurred; 0 means no matching row was found.
+            return -1;
+        }
+    }
+}
