@@ -16,8 +16,8 @@ namespace Kiosko.Utils;
 class Utilities
 {
 
-    private static readonly string apiUrl = "https://api.kiosk.example/api/";
-    private static readonly string apiAppsUrl = "https://apps.kiosk.example/api/";
+    private static readonly string apiUrl = Environment.GetEnvironmentVariable("KIOSKO_API_URL") ?? "https://api.kiosk.example/api/";
+    private static readonly string apiAppsUrl = Environment.GetEnvironmentVariable("KIOSKO_APPS_URL") ?? "https://apps.kiosk.example/api/";
     /// <summary>
     /// Every failure, from a bad URL to a dropped connection, turns into a null result, so callers
     /// must check for null before IsSuccessStatusCode.

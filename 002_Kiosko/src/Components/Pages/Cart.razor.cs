@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Zenvevo.Library.Models.MEmpresaModel;
 using Zenvevo.Library.Util;
-using Kiosko.Interfaces;
 using Kiosko.Models;
 using Kiosko.Services;
 using Kiosko.Services.Articles;

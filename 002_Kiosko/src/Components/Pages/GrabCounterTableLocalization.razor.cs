@@ -1,6 +1,5 @@
 using Kiosko.Components.Pages;
 using Kiosko.Services.Database.Models;
-using Kiosko.Services.Translation;
 namespace Kiosko.Components.Pages
 {
     public partial class GrabCounterTableLocalization

@@ -8,7 +8,6 @@ using Kiosko.Services.Articles;
 using Kiosko.Services.Database;
 using Kiosko.Services.Database.Models;
 using Kiosko.Services.GlobalVariables;
-using Kiosko.Services.SignalR.Model;
 using Kiosko.Utils;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;

@@ -21,6 +21,7 @@ namespace Kiosko.Services.Articles
         public string printYavin { get; set; } = "";
         
         public string localizerNumber { get; set; } = "0";
+        public string searchFilter { get; set; } = "";
 
         private KioskDatabase _kioskDatabase;
         public ILogger<ArticlesService> _logger;
@@ -106,13 +107,18 @@ namespace Kiosko.Services.Articles
             cart.cartItems = new List<CartItem>();
         }
 
+        public void clearFilter()
+        {
+            searchFilter = "";
+        }
+
         public void addItemInCart(CartItem item)
         {
             item.article.Quantity += 1;
             SeeWhatsInCart();
         }
 
-        public void modifyItemInCart(Article article, List<Combinado> combineds)
+        public Task modifyItemInCart(Article article, List<Combinado> combineds)
         {
             CartItem? itemInCart = null;
 
@@ -130,6 +136,7 @@ namespace Kiosko.Services.Articles
 
             }
             SeeWhatsInCart();
+            return Task.CompletedTask;
         }
 
         public void substractItemInCart(CartItem item)
@@ -203,7 +210,7 @@ namespace Kiosko.Services.Articles
             };
             var inclTax = confg.IncludeTax;
             var idCount = confg.IdCount;
-            var comment = selectedPlace == Place.toGO ? "** Para llevar **" : null;// Show if the order is for eat in or toGO
+            var comment = selectedPlace == Place.Takeaway ? "** Para llevar **" : null;// Show if the order is for eat in or toGO
             var items = itemsForOrder(confg);
             var charges = ChargesForOrder(confg, byCard);
             var body = new

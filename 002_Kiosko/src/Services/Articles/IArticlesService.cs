@@ -1,7 +1,6 @@
 namespace Kiosko.Services.Articles
 
 {
-    using Microsoft.Maui.Graphics.Platform;
     /// <summary>
     /// Static members here are not part of the contract; ArticlesService's instance properties with
     /// the same names are separate storage and never set these.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using global::Android.OS;
 using Kiosko.Utils;
 using ESCPOS_NET;
 using ESCPOS_NET.Utilities;

@@ -4,7 +4,7 @@ namespace Kiosko.Services.SignalR
 {
     public class SignalRService
     {
-        private static readonly string apiUrl = "https://api.kiosk.example/api/";
+        private static readonly string apiUrl = Environment.GetEnvironmentVariable("KIOSKO_API_URL") ?? "https://api.kiosk.example/api/";
         private HubConnection _hubConnection;
 
         public SignalRService()

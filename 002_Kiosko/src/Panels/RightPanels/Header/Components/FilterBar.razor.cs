@@ -39,7 +39,7 @@ public partial class FilterBar
     public EventCallback OnSearchFilterStringChanged { get; set; } = new();
 
     [Inject]
-    public Kiosko.Services.Articles.ArticlesService articlesService { get; set; }
+    private Kiosko.Services.Articles.ArticlesService articlesService { get; set; }
     [Inject]
     public new Zenvevo.Library.Util.Config Config { get; set; }
 
