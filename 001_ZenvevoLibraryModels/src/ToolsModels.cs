@@ -195,8 +195,7 @@ public class ToolsModels : IDisposable
     /// <returns></returns>
     internal int GetNewFlag(bool value, int flag, string modelName, [CallerMemberName] string key = "") 
     { 
-        key = modelName + "." + key;
-        FlagsValues compareFlagsValues = new () { name = key, value = true };
+        FlagsValues compareFlagsValues = new () { name = modelName + "." + key, value = true };
         // Removes only an entry stored as true; an entry stored as false stays, so calling again
         // with false adds a duplicate.
         flagsCol.Remove(compareFlagsValues);
@@ -215,9 +214,8 @@ public class ToolsModels : IDisposable
     /// <returns></returns>
     private static int SetBinFlag(int number, int site, bool value)
     {
-        // A false value flips the bit with XOR instead of clearing it, so turning off a bit that
-        // is already off sets it.
-        return (value == false) ? number ^ site : number | site;
+        // A false value clears the bit; a true one sets it.
+        return (value == false) ? number & ~site : number | site;
     }
 
     /// <summary>

@@ -149,7 +149,7 @@ namespace Zenvevo.Library.Models.TopModels
             // never finds a stored flag and always returns false.
             get => new ToolsModels().GetFlagExists(this.GetType().Name);
             // The setter likewise starts from an empty list, so the new entry is at index 0 and
-            // always uses bit 1 for all three properties. With false, bit 1 of FLAG is flipped.
+            // always uses bit 1 for all three properties. With false, bit 1 of FLAG is cleared.
             set => FLAG = new ToolsModels().GetNewFlag(value, FLAG, this.GetType().Name);
         }
         [Editable(false)]
