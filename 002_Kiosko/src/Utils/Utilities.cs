@@ -321,9 +321,8 @@ class Utilities
                 precioTotal += combinado.Items.Sum(item => cartItem.article.Quantity * Convert.ToDouble(item.PVP, System.Globalization.CultureInfo.InvariantCulture));
             }
         }
-        // The cast truncates; for example 12.345 becomes 1234 cents, and binary rounding can make
-        // 0.29 give 28.
-        return (int)(precioTotal * 100); // Convierte a centésimas de euro para trabajar con enteros.
+        // Rounded to the nearest cent, so binary rounding can't make 0.29 give 28.
+        return (int)Math.Round(precioTotal * 100); // Convierte a centésimas de euro para trabajar con enteros.
     }
 
     /// <summary>

@@ -255,11 +255,11 @@ namespace Kiosko.Components.Pages
                             {
                                 if (typeOfPrinterSelected)
                                 {
-                                    printerObject = JsonConvert.SerializeObject(new {printerName = printerNameorIP, baudRate = printerSpeedorPort });
+                                    printerObject = JsonConvert.SerializeObject(new {PortName = printerNameorIP, baudRate = printerSpeedorPort });
                                 }
                                 else
                                 {
-                                    printerObject = JsonConvert.SerializeObject(new { printerIP = printerNameorIP, port = printerSpeedorPort });
+                                    printerObject = JsonConvert.SerializeObject(new { Ip = printerNameorIP, Port = printerSpeedorPort });
                                 }
                             }
 

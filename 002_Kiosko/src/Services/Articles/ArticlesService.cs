@@ -79,6 +79,15 @@ namespace Kiosko.Services.Articles
                 root = artTask.Result;
 
                 isLoading = false;
+
+                try
+                {
+                    await _signalRService.StartConnection();
+                }
+                catch (Exception e)
+                {
+                    _logger.LogError(GetType().Namespace + "->No se ha podido conectar con el hub de pedidos: " + e.Message);
+                }
             }
 
             return true;
@@ -275,6 +284,15 @@ namespace Kiosko.Services.Articles
                     string objSend = "{\"MethodName\":\"RefreshOrders\",\"uuid\":\"" + settings.Uuid + "\"}";
 
                     await Utilities.MakeRequestAsync(string.Format("Misc/sendNotification?{0}", string.Format("objSend={0}", objSend)), HttpMethod.Post);
+
+                    try
+                    {
+                        await _signalRService.SendOrderCompleted(settings.Uuid, idDoc_);
+                    }
+                    catch (Exception e)
+                    {
+                        _logger.LogError(GetType().Namespace + "->No se ha podido avisar al hub de pedidos: " + e.Message);
+                    }
                 }
                 localizerNumber = "0";
                 return response;

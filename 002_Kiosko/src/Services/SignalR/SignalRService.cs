@@ -22,9 +22,13 @@ namespace Kiosko.Services.SignalR
                 await _hubConnection.StartAsync();
             };
         }
+        /// <summary>
+        /// Starts the connection once; a call while it is already started does nothing.
+        /// </summary>
         public async Task StartConnection()
         {
-            await _hubConnection.StartAsync();
+            if (_hubConnection.State == HubConnectionState.Disconnected)
+                await _hubConnection.StartAsync();
         }
         /// <summary>
         /// Needs a started connection; InvokeAsync waits for the hub to finish handling the call.
