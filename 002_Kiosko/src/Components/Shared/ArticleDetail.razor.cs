@@ -492,6 +492,9 @@ public class ArticleDetail : LayoutComponentBase
         {
             foreach (var comb in rootCombinado.Combinados)
             {
+                // Each group starts from its own state: a group with a required item needs a
+                // selection, so a stale result from an earlier group or tap is not carried over.
+                confirmed = comb.Items.All(item => item.Saltar != 0) || selectedCombinedList.Any(c => c.Nombre == comb.Nombre);
                 foreach (var item in comb.Items)
                 {
                     var currentCombinado = selectedCombinedList.FirstOrDefault(c => c.Items.Any(e => e.Idarticulo == item.Idarticulo));
