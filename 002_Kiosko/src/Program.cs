@@ -10,9 +10,7 @@ var builder = WebApplication.CreateBuilder(args);
 builder.WebHost.UseStaticWebAssets();
 
 builder.Services.AddRazorComponents().AddInteractiveServerComponents();
-builder.Services.AddSingleton<KioskDatabase>();
-builder.Services.AddSingleton<ArticlesService>();
-builder.Services.AddSingleton<Config>();
+Program.AddKioskServices(builder.Services);
 
 var app = builder.Build();
 
@@ -28,3 +26,16 @@ app.UseAntiforgery();
 app.MapRazorComponents<App>().AddInteractiveServerRenderMode();
 
 app.Run();
+
+public partial class Program
+{
+    /// <summary>
+    /// The services the components inject, one of each for the whole kiosk as in the MAUI app.
+    /// </summary>
+    public static void AddKioskServices(IServiceCollection services)
+    {
+        services.AddSingleton<KioskDatabase>();
+        services.AddSingleton<ArticlesService>();
+        services.AddSingleton<Config>();
+    }
+}

@@ -11,8 +11,6 @@ using Zenvevo.Library.Models.Brivolin;
 using Zenvevo.Library.Models.Login;
 using Zenvevo.Library.Util;
 
-BackendStandIn.Create(args).Run();
-
 /// <summary>What the kiosk sent, in the order it came.</summary>
 public class BackendLog
 {
@@ -33,6 +31,8 @@ public class CartHub(BackendLog log) : Hub
 
 public static class BackendStandIn
 {
+    public static void Main(string[] args) => Create(args).Run();
+
     /// <summary>The stand-in on http://127.0.0.1:5080 unless --urls says otherwise.</summary>
     public static WebApplication Create(string[] args)
     {
@@ -49,7 +49,7 @@ public static class BackendStandIn
         var business = data["business"]!;
         var businessUuid = (string)business["uuid"]!;
         var tokens = new HashSet<string>();
-        var lastOrder = 0;
+        var lastOrder = (int?)data["lastOrder"] ?? 0;
 
         var api = app.MapGroup("/api");
         // Calls made without a login carry the token of the day; calls after a login, its token.
@@ -138,12 +138,14 @@ public static class BackendStandIn
 
         open.MapPost("/Billing/CreateOrUpdateGeneral", (JsonObject order) =>
         {
+            if (order["data"]?["items"] is not JsonArray { Count: > 0 })
+                return Results.BadRequest("Pedido sin artículos");
             var number = Interlocked.Increment(ref lastOrder);
-            var details = new JsonArray((order["data"]?["items"]?.AsArray() ?? []).Select(item => (JsonNode)Detail(item!)).ToArray());
+            var details = new JsonArray(order["data"]!["items"]!.AsArray().Select(item => (JsonNode)Detail(item!)).ToArray());
             var total = details.Sum(detail => Amount(detail!) + detail!["combinados"]!.AsArray().Sum(option => Amount(option!)));
             lock (log.Orders) log.Orders.Add(order);
             log.Write($"order {number}: table {order["data"]?["idTable"]}, {details.Count} lines, total {total:0.00}, {order["data"]?["comment"]}, charges {order["data"]?["charges"]?.ToJsonString(new() { WriteIndented = false }) ?? "none"}");
-            return new JsonObject { ["id"] = number, ["numero"] = number, ["detalles"] = details };
+            return Results.Json(new JsonObject { ["id"] = number, ["numero"] = number, ["detalles"] = details });
         });
         open.MapPost("/waiterCall", (JsonObject message) => log.Write($"message to user {message["destination"]}: {message["message"]}"));
         open.MapPost("/Misc/sendNotification", (string objSend) => log.Write("notification: " + objSend));
@@ -153,7 +155,7 @@ public static class BackendStandIn
         {
             var title = System.Security.SecurityElement.Escape(Path.GetFileNameWithoutExtension(name));
             var hue = name.Sum(c => c) % 360;
-            return Results.Text($"<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"400\" height=\"300\"><rect width=\"100%\" height=\"100%\" fill=\"hsl({hue},60%,75%)\"/><text x=\"50%\" y=\"50%\" font-size=\"36\" font-family=\"sans-serif\" text-anchor=\"middle\" dominant-baseline=\"middle\">{title}</text></svg>", "image/svg+xml");
+            return Results.Text($"<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"400\" height=\"400\"><rect width=\"100%\" height=\"100%\" fill=\"hsl({hue},60%,75%)\"/><text x=\"50%\" y=\"50%\" font-size=\"22\" font-family=\"sans-serif\" text-anchor=\"middle\" dominant-baseline=\"middle\">{title}</text></svg>", "image/svg+xml");
         });
         return app;
     }

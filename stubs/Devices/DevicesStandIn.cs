@@ -9,10 +9,10 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 
-DevicesStandIn.Create(args).Run();
-
 public static class DevicesStandIn
 {
+    public static void Main(string[] args) => Create(args).Run();
+
     private static readonly object receiptsLock = new();
 
     public static WebApplication Create(string[] args)
