@@ -79,17 +79,24 @@ public class PageScripts : IJSRuntime
 public abstract class KioskTest : BunitContext
 {
     protected PageScripts Scripts { get; } = new();
+    private readonly string dataFolder = Directory.CreateTempSubdirectory("kiosko-tests").FullName;
 
     protected KioskTest()
     {
         _ = Servers.Backend;
-        FileSystem.AppDataDirectory = Directory.CreateTempSubdirectory("kiosko-tests").FullName;
+        FileSystem.AppDataDirectory = dataFolder;
         GlobalVariablesData.Instance.OutOfService = new();
         GlobalVariablesData.Instance.TypeOfError = default;
         Services.AddLogging();
         Services.AddSingleton<IConfiguration>(new ConfigurationBuilder().Build());
         Program.AddKioskServices(Services);
         Services.AddSingleton<IJSRuntime>(Scripts);
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        base.Dispose(disposing);
+        Directory.Delete(dataFolder, true);
     }
 
     internal ArticlesService Articles => Services.GetRequiredService<ArticlesService>();
