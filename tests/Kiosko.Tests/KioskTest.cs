@@ -86,7 +86,6 @@ public abstract class KioskTest : BunitContext
         _ = Servers.Backend;
         FileSystem.AppDataDirectory = dataFolder;
         GlobalVariablesData.Instance.OutOfService = new();
-        GlobalVariablesData.Instance.TypeOfError = default;
         Services.AddLogging();
         Services.AddSingleton<IConfiguration>(new ConfigurationBuilder().Build());
         Program.AddKioskServices(Services);

@@ -118,7 +118,7 @@ public class PaymentTests : KioskTest
     }
 
     [Fact]
-    public async Task An_unreachable_printer_still_completes_the_order_and_shows_the_printing_problem()
+    public async Task An_unreachable_printer_still_completes_the_order_and_shows_the_printing_problem_for_that_order_alone()
     {
         var closedPort = printer.Port;
         printer.Dispose();
@@ -135,6 +135,17 @@ public class PaymentTests : KioskTest
         var number = LastOrderNumber.ToString()[^4..];
         Assert.True(Scripts.Called("showError", $"Problemas en la impresión del ticket. Se ha completado el pedido #{number} pero no se ha podido imprimir el ticket, por favor acude a caja."));
         Assert.Empty(Articles.cart.cartItems);
+
+        using var answering = new TestPrinter();
+        var saved = await Database.GetConfiguration();
+        saved.NetPrinter = $$"""{"Ip":"127.0.0.1","Port":{{answering.Port}}}""";
+        await Database.UpdateConfiguration(saved);
+        Add(Render<Home>(), 211);
+        payment = PaymentPage();
+        payment.Find("img[src='/images/incash.png']").ParentElement!.Click();
+        payment.WaitForAssertion(() => Assert.Contains("¡Pedido realizado! :)", payment.Markup));
+        Assert.Contains("Su pedido es el número " + LastOrderNumber.ToString()[^4..], payment.Markup);
+        Eventually(() => Assert.Contains(answering.Jobs, job => job.Contains("Total")));
     }
 
     [Fact]

@@ -141,6 +141,7 @@ public class Payment : ComponentBase
     {
         payingCard.Show = byCard;
         loading.Show = !byCard;
+        GlobalVariablesData.Instance.TypeOfError = default;
         string orderResult = await articlesService.sendOrder(byCard);
         if (string.IsNullOrEmpty(orderResult))
         {
