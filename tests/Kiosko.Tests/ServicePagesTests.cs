@@ -56,21 +56,25 @@ public class ServicePagesTests : KioskTest
         var bar = Render<FilterBar>(parameters => parameters
             .Add(p => p.mainFamilyName, "Comida")
             .Add(p => p.familyName, "Hamburguesas")
-            .Add(p => p.searchFilter, "agua")
+            .Add(p => p.searchFilter, "")
             .Add(p => p.OnSearchFilterStringChanged, () => searches++)
             .Add(p => p.OnAllArticlesClicked, () => allArticles++)
             .Add(p => p.OnNotifyFilterChange, (int value) => view = value));
         Assert.Equal("Hamburguesas", bar.Find("h1").TextContent);
+        Assert.Equal("#searchModal", bar.Find("button[data-bs-toggle='modal']").GetAttribute("data-bs-target"));
+        bar.Find("#searchModal input").Change("agua");
+        Button(bar, "Buscar").Click();
+        bar.Render(parameters => parameters.Add(p => p.searchFilter, Articles.searchFilter));
+        Assert.Equal(("agua", 1), (Articles.searchFilter, searches));
         Assert.Contains("Buscando: agua", bar.Find("h4").TextContent);
 
         bar.Find("img[src='images/cleanFilters.png']").ParentElement!.Click();
-        Assert.Equal(1, searches);
+        Assert.Equal(("", 2), (Articles.searchFilter, searches));
         Assert.Empty(bar.FindAll("h4"));
 
-        Assert.Equal("#searchModal", bar.Find("button[data-bs-toggle='modal']").GetAttribute("data-bs-target"));
         bar.Find("#searchModal input").Change("cola");
         Button(bar, "Buscar").Click();
-        Assert.Equal(("cola", 2), (Articles.searchFilter, searches));
+        Assert.Equal(("cola", 3), (Articles.searchFilter, searches));
 
         bar.Find("i.oi-menu").ParentElement!.Click();
         Button(bar, "Ver estados").Click();
