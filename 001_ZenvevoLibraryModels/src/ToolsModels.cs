@@ -1,5 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using System.Data;
+using System.Globalization;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
@@ -67,6 +68,11 @@ public class ToolsModels : IDisposable
                 // Numbers written with a comma decimal separator are changed to a dot, so 1,5
                 // becomes 1.5.
                 valor = valor.ToString().Replace(',', '.');
+            }
+            else if (valor is DateTime)
+            {
+                // Dates are written month first, as ToDbValue writes them for inserts.
+                valor = ((DateTime)valor).ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
             }
             // Single quotes are doubled, so O'Neil becomes 'O''Neil'. Every value, numbers
             // included, is quoted.
@@ -151,7 +157,7 @@ public class ToolsModels : IDisposable
         {
             if (field.GetType() == typeof(DateTime))
             {
-                val = "'" + ((DateTime)field).ToString("MM/dd/yyyy HH:mm:ss") + "'";
+                val = "'" + ((DateTime)field).ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "'";
             }
             else if (field.GetType() == typeof(bool))
             {
@@ -174,14 +180,16 @@ public class ToolsModels : IDisposable
     /// <summary>
     /// Checkea si el var value del flags ya existe
     /// </summary>
-    /// <param name="modelName"></param>
+    /// <param name="flag"></param>
+    /// <param name="model"></param>
     /// <param name="key"></param>
     /// <returns></returns>
-    internal bool GetFlagExists(string modelName, [CallerMemberName] string key = "")
+    internal bool GetFlagExists(int flag, Type model, [CallerMemberName] string key = "")
     {
-        key = modelName + "." + key; FlagsValues compareFlagsValues = new () { name = key, value = true };
-        // Struct equality compares both name and value, so this is true only if the entry is
-        // stored with value true.
+        LoadFlags(flag, model);
+        key = model.Name + "." + key; FlagsValues compareFlagsValues = new () { name = key, value = true };
+        // Struct equality compares both name and value, so this is true only if the flag's bit
+        // is set in flag.
         return flagsCol.Contains(compareFlagsValues);
     }
 
@@ -190,19 +198,31 @@ public class ToolsModels : IDisposable
     /// </summary>
     /// <param name="value"></param>
     /// <param name="flag"></param>
-    /// <param name="modelName"></param>
+    /// <param name="model"></param>
     /// <param name="key"></param>
     /// <returns></returns>
-    internal int GetNewFlag(bool value, int flag, string modelName, [CallerMemberName] string key = "") 
+    internal int GetNewFlag(bool value, int flag, Type model, [CallerMemberName] string key = "") 
     { 
-        FlagsValues compareFlagsValues = new () { name = modelName + "." + key, value = true };
-        // Removes only an entry stored as true; an entry stored as false stays, so calling again
-        // with false adds a duplicate.
-        flagsCol.Remove(compareFlagsValues);
-        compareFlagsValues.value = value;
-        flagsCol.Add(compareFlagsValues);
-        // The flag's position is its index in flagsCol, found after the entry is re-added.
-        return SetBinFlag(flag, SiteIntoFlag(modelName, key), value);
+        LoadFlags(flag, model);
+        FlagsValues compareFlagsValues = new () { name = model.Name + "." + key, value = value };
+        // The entry is replaced where it stands, so its index in flagsCol, the flag's position,
+        // never changes.
+        int index = flagsCol.FindIndex(val => val.name == compareFlagsValues.name);
+        if (index >= 0) flagsCol[index] = compareFlagsValues;
+        return SetBinFlag(flag, SiteIntoFlag(model.Name, key), value);
+    }
+
+    /// <summary>
+    /// Carga en flagsCol los flags del modelo (sus propiedades bool no editables) en el orden en
+    /// que se declaran, cada uno con el valor de su bit en flag
+    /// </summary>
+    /// <param name="flag"></param>
+    /// <param name="model"></param>
+    private void LoadFlags(int flag, Type model)
+    {
+        flagsCol.Clear();
+        foreach (PropertyInfo info in model.GetProperties().Where(info => info.PropertyType == typeof(bool) && !IsEditable(info)))
+            flagsCol.Add(new () { name = model.Name + "." + info.Name, value = (flag & (1 << flagsCol.Count)) != 0 });
     }
 
     /// <summary>

@@ -1,6 +1,8 @@
 using System.ComponentModel.DataAnnotations;
+using System.Globalization;
 using Zenvevo.Library.Models;
 using Zenvevo.Library.Models.Master;
+using Zenvevo.Library.Models.Response;
 using Zenvevo.Library.Models.TopModels;
 
 namespace Kiosko.Tests;
@@ -28,6 +30,14 @@ public class ModelsTests
     {
         Assert.Equal("IDFAMILIA = '3', NOMBRE = 'O''Neil', PRECIO = '1.5', ACTIVO = 'True', LINEAS = 'System.Collections.Generic.List`1[System.Int32]'",
             new ToolsModels().MakeSetter(Sample()));
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("es-ES");
+        try
+        {
+            // Updates write dates month first, as inserts do, whatever the culture.
+            Assert.Equal("FECHA = '12/31/2025 23:05:09'", new ToolsModels().MakeSetter(new { FECHA = new DateTime(2025, 12, 31, 23, 5, 9) }));
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
     }
 
     [Fact]
@@ -58,7 +68,7 @@ public class ModelsTests
     }
 
     [Fact]
-    public void Flag_properties_set_and_clear_their_bit_in_FLAG()
+    public void Flag_properties_set_and_clear_their_own_bit_in_FLAG()
     {
         var document = new GENERAL_MAESTRO { FLAG = 0 };
         document.IMPRESO = true;
@@ -67,6 +77,25 @@ public class ModelsTests
         Assert.Equal(0, document.FLAG);
         document.IMPRESO = false;
         Assert.Equal(0, document.FLAG);
+        document.CONTABILIZADO = true;
+        document.IMPRESO = true;
+        document.CONTABILIZADO = true;
+        Assert.Equal(5, document.FLAG);
+        var link = new VINCULOSELECCION { COMBINADO_LINEA = true, SALTAR = true };
+        link.SALTAR = false;
+        Assert.Equal(2, link.FLAG);
+        Assert.Equal(16, new FAMILIAS { COMIDA = true }.FLAG);
+    }
+
+    [Fact]
+    public void Flag_properties_read_their_bit_of_this_records_FLAG()
+    {
+        var document = new GENERAL_MAESTRO { FLAG = 4 };
+        Assert.Equal((false, true), (document.IMPRESO, document.CONTABILIZADO));
+        Assert.Equal((true, false), (new VINCULOSELECCION { FLAG = 1 }.COMBINADO_PRECIO, new VINCULOSELECCION().COMBINADO_PRECIO));
+        Assert.Equal((true, false), (new ArticulosResponse { FLAG = 1 << 14 }.VEGANO, new ArticulosResponse { VEGANO = false }.VEGANO));
+        Assert.Equal((true, false), (new FamiliasResponse { FLAG = 8 }.VISIBLE, new FamiliasResponse { FLAG = 8 }.IMPUTAR));
+        Assert.Equal((true, false), (new ARTICULOS { AL_2 = true }.AL_2, new FAMILIAS().NSERIE));
     }
 
     [Fact]

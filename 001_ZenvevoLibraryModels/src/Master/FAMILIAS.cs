@@ -21,35 +21,34 @@ namespace Zenvevo.Library.Models.Master
         [Editable(false)]
         public bool NSERIE 
         { 
-            // The getter passes only the type and property names, never FLAG, so its result does
-            // not follow this record's FLAG value.
-            get => new ToolsModels().GetFlagExists(GetType().Name, nameof(NSERIE)); 
-            // The cast throws when FLAG is null, so FLAG must be set before any flag property.
-            set => FLAG = new ToolsModels().GetNewFlag(value,(int)FLAG,GetType().Name,nameof(NSERIE)); 
+            // The getter reads the flag's bit in this record's FLAG.
+            get => new ToolsModels().GetFlagExists(FLAG ?? 0, GetType(), nameof(NSERIE)); 
+            // A null FLAG is taken as 0, as on ARTICULOS.
+            set => FLAG = new ToolsModels().GetNewFlag(value,FLAG ?? 0,GetType(),nameof(NSERIE)); 
         }
         [Editable(false)]
         public bool NCADUCIDAD 
         {
-            get => new ToolsModels().GetFlagExists(GetType().Name, nameof(NCADUCIDAD));
-            set => FLAG = new ToolsModels().GetNewFlag(value, (int)FLAG, GetType().Name, nameof(NCADUCIDAD)); 
+            get => new ToolsModels().GetFlagExists(FLAG ?? 0, GetType(), nameof(NCADUCIDAD));
+            set => FLAG = new ToolsModels().GetNewFlag(value, FLAG ?? 0, GetType(), nameof(NCADUCIDAD)); 
         }
         [Editable(false)]
         public bool IMPUTAR 
         {
-            get => new ToolsModels().GetFlagExists(GetType().Name, nameof(IMPUTAR));
-            set => FLAG = new ToolsModels().GetNewFlag(value, (int)FLAG, GetType().Name, nameof(IMPUTAR)); 
+            get => new ToolsModels().GetFlagExists(FLAG ?? 0, GetType(), nameof(IMPUTAR));
+            set => FLAG = new ToolsModels().GetNewFlag(value, FLAG ?? 0, GetType(), nameof(IMPUTAR)); 
         }
         [Editable(false)]
         public bool VISIBLE
         {
-            get => new ToolsModels().GetFlagExists(GetType().Name, nameof(VISIBLE)); 
-            set => FLAG = new ToolsModels().GetNewFlag(value, (int)FLAG, GetType().Name, nameof(VISIBLE)); 
+            get => new ToolsModels().GetFlagExists(FLAG ?? 0, GetType(), nameof(VISIBLE)); 
+            set => FLAG = new ToolsModels().GetNewFlag(value, FLAG ?? 0, GetType(), nameof(VISIBLE)); 
         }
         [Editable(false)]
         public bool COMIDA 
         {
-            get => new ToolsModels().GetFlagExists(GetType().Name, nameof(COMIDA));
-            set => FLAG = new ToolsModels().GetNewFlag(value, (int)FLAG, GetType().Name, nameof(COMIDA)); 
+            get => new ToolsModels().GetFlagExists(FLAG ?? 0, GetType(), nameof(COMIDA));
+            set => FLAG = new ToolsModels().GetNewFlag(value, FLAG ?? 0, GetType(), nameof(COMIDA)); 
         }
     }
 }

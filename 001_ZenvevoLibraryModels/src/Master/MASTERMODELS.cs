@@ -83,13 +83,13 @@ namespace Zenvevo.Library.Models.Master
             {
                 // The lookup key is GetType().Name, which is "ARTICULOS" here rather than
                 // "ArticulosResponse", so the two classes can use different flag definitions.
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_1");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_1");
             }
             set
             {
                 // A null FLAG is passed as 0. For example, if FLAG is null, setting AL_1 hands
                 // GetNewFlag a base of 0, and FLAG becomes non-null afterwards.
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "AL_1");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_1");
             }
         }
         [Editable(false)]
@@ -97,11 +97,11 @@ namespace Zenvevo.Library.Models.Master
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_2");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_2");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "AL_2");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_2");
             }
         }
         [Editable(false)]
@@ -109,11 +109,11 @@ namespace Zenvevo.Library.Models.Master
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_3");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_3");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "AL_3");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_3");
             }
         }
         [Editable(false)]
@@ -121,11 +121,11 @@ namespace Zenvevo.Library.Models.Master
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_4");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_4");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "AL_4");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_4");
             }
         }
         [Editable(false)]
@@ -133,11 +133,11 @@ namespace Zenvevo.Library.Models.Master
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_5");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_5");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "AL_5");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_5");
             }
         }
         [Editable(false)]
@@ -145,11 +145,11 @@ namespace Zenvevo.Library.Models.Master
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_6");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_6");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "AL_6");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_6");
             }
         }
         [Editable(false)]
@@ -157,11 +157,11 @@ namespace Zenvevo.Library.Models.Master
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_7");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_7");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "AL_7");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_7");
             }
         }
         [Editable(false)]
@@ -169,11 +169,11 @@ namespace Zenvevo.Library.Models.Master
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_8");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_8");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "AL_8");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_8");
             }
         }
         [Editable(false)]
@@ -181,11 +181,11 @@ namespace Zenvevo.Library.Models.Master
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_9");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_9");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "AL_9");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_9");
             }
         }
         [Editable(false)]
@@ -193,11 +193,11 @@ namespace Zenvevo.Library.Models.Master
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_10");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_10");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "AL_10");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_10");
             }
         }
         [Editable(false)]
@@ -205,11 +205,11 @@ namespace Zenvevo.Library.Models.Master
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_11");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_11");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "AL_11");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_11");
             }
         }
         [Editable(false)]
@@ -217,11 +217,11 @@ namespace Zenvevo.Library.Models.Master
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_12");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_12");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "AL_12");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_12");
             }
         }
         [Editable(false)]
@@ -229,11 +229,11 @@ namespace Zenvevo.Library.Models.Master
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_13");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_13");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "AL_13");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_13");
             }
         }
         [Editable(false)]
@@ -241,11 +241,11 @@ namespace Zenvevo.Library.Models.Master
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_14");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_14");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "AL_14");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "AL_14");
             }
         }
         [Editable(false)]
@@ -254,12 +254,12 @@ namespace Zenvevo.Library.Models.Master
             get
             {
                 // The literal must match what ToolsModels expects for this type.
-                return new ToolsModels().GetFlagExists(GetType().Name, "VEGANO");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "VEGANO");
             }
             set
             {
                 // As with AL_n, a null FLAG is passed as 0 before the new mask is computed.
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "VEGANO");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "VEGANO");
             }
         }
         [Editable(false)]
@@ -267,11 +267,11 @@ namespace Zenvevo.Library.Models.Master
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "VEGETARIANO");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "VEGETARIANO");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "VEGETARIANO");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "VEGETARIANO");
             }
         }
         [Editable(false)]
@@ -279,11 +279,11 @@ namespace Zenvevo.Library.Models.Master
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "NOVEDAD");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "NOVEDAD");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "NOVEDAD");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "NOVEDAD");
             }
         }
         [Editable(false)]
@@ -291,11 +291,11 @@ namespace Zenvevo.Library.Models.Master
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "DESTACADO");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "DESTACADO");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "DESTACADO");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "DESTACADO");
             }
         }
         [Editable(false)]
@@ -303,12 +303,12 @@ namespace Zenvevo.Library.Models.Master
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "PUBLICADO");
+                return new ToolsModels().GetFlagExists(FLAG.HasValue ? FLAG.Value : 0, GetType(), "PUBLICADO");
             }
             set
             {
                 // Last flag property. A new flag needs the same pair of string keys.
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType().Name, "PUBLICADO");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG.HasValue ? FLAG.Value : 0, GetType(), "PUBLICADO");
             }
         }
         /*EndFlags*/

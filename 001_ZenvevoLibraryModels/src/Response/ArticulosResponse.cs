@@ -78,18 +78,18 @@ namespace Zenvevo.Library.Models.Response
         [Editable(false)]
         public bool AL_1
         {
-            // The result depends only on GetType().Name and the flag name passed to GetFlagExists.
-            // That is the runtime type name, so a subclass is looked up under its own name.
+            // The result is the flag's bit in FLAG, found among the flag properties of GetType().
+            // That is the runtime type, so a subclass is looked up under its own name.
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_1");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "AL_1");
             }
             set
             {
                 // The whole FLAG value is replaced with what GetNewFlag returns, based on its
                 // current value. Setting several flags in a row therefore builds on the previous
                 // result.
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "AL_1");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "AL_1");
             }
         }
         [Editable(false)]
@@ -97,11 +97,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_2");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "AL_2");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "AL_2");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "AL_2");
             }
         }
         [Editable(false)]
@@ -109,11 +109,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_3");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "AL_3");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "AL_3");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "AL_3");
             }
         }
         [Editable(false)]
@@ -121,11 +121,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_4");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "AL_4");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "AL_4");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "AL_4");
             }
         }
         [Editable(false)]
@@ -133,11 +133,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_5");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "AL_5");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "AL_5");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "AL_5");
             }
         }
         [Editable(false)]
@@ -145,11 +145,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_6");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "AL_6");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "AL_6");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "AL_6");
             }
         }
         [Editable(false)]
@@ -157,11 +157,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_7");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "AL_7");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "AL_7");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "AL_7");
             }
         }
         [Editable(false)]
@@ -169,11 +169,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_8");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "AL_8");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "AL_8");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "AL_8");
             }
         }
         [Editable(false)]
@@ -181,11 +181,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_9");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "AL_9");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "AL_9");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "AL_9");
             }
         }
         [Editable(false)]
@@ -193,11 +193,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_10");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "AL_10");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "AL_10");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "AL_10");
             }
         }
         [Editable(false)]
@@ -205,11 +205,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_11");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "AL_11");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "AL_11");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "AL_11");
             }
         }
         [Editable(false)]
@@ -217,11 +217,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_12");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "AL_12");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "AL_12");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "AL_12");
             }
         }
         [Editable(false)]
@@ -229,11 +229,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_13");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "AL_13");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "AL_13");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "AL_13");
             }
         }
         [Editable(false)]
@@ -241,11 +241,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "AL_14");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "AL_14");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "AL_14");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "AL_14");
             }
         }
         [Editable(false)]
@@ -255,13 +255,13 @@ namespace Zenvevo.Library.Models.Response
             {
                 // The same lookup as the AL_n flags, keyed by the literal "VEGANO". Renaming the
                 // property without changing the string would not change the key.
-                return new ToolsModels().GetFlagExists(GetType().Name, "VEGANO");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "VEGANO");
             }
             set
             {
                 // The flag name is passed as a string literal, so it must match the name
                 // ToolsModels expects for this type.
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "VEGANO");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "VEGANO");
             }
         }
         [Editable(false)]
@@ -269,11 +269,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "VEGETARIANO");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "VEGETARIANO");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "VEGETARIANO");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "VEGETARIANO");
             }
         }
         [Editable(false)]
@@ -281,11 +281,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "NOVEDAD");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "NOVEDAD");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "NOVEDAD");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "NOVEDAD");
             }
         }
         [Editable(false)]
@@ -293,11 +293,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "DESTACADO");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "DESTACADO");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "DESTACADO");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "DESTACADO");
             }
         }
         [Editable(false)]
@@ -305,13 +305,13 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "PUBLICADO");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "PUBLICADO");
             }
             set
             {
                 // Last flag property. Any new flag needs its own string key passed to both
                 // GetFlagExists and GetNewFlag.
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "PUBLICADO");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "PUBLICADO");
             }
         }
         /*EndFlags*/

@@ -31,14 +31,14 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                // GetType().Name is "FamiliasResponse" unless the object is a subclass, and that
-                // name selects which flag set is looked up.
-                return new ToolsModels().GetFlagExists(GetType().Name, "NSERIE");
+                // GetType() is FamiliasResponse unless the object is a subclass, and that type's
+                // flag properties give each flag its bit in FLAG.
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "NSERIE");
             }
             set
             {
                 // FLAG is replaced with the GetNewFlag result, computed from its current value.
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "NSERIE");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "NSERIE");
             }
         }
         [Editable(false)]
@@ -46,11 +46,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "NCADUCIDAD");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "NCADUCIDAD");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "NCADUCIDAD");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "NCADUCIDAD");
             }
         }
         [Editable(false)]
@@ -58,11 +58,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "IMPUTAR");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "IMPUTAR");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "IMPUTAR");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "IMPUTAR");
             }
         }
         [Editable(false)]
@@ -70,11 +70,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "VISIBLE");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "VISIBLE");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "VISIBLE");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "VISIBLE");
             }
         }
         [Editable(false)]
@@ -82,11 +82,11 @@ namespace Zenvevo.Library.Models.Response
         {
             get
             {
-                return new ToolsModels().GetFlagExists(GetType().Name, "COMIDA");
+                return new ToolsModels().GetFlagExists(FLAG, GetType(), "COMIDA");
             }
             set
             {
-                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType().Name, "COMIDA");
+                FLAG = new ToolsModels().GetNewFlag(value, FLAG, GetType(), "COMIDA");
             }
         }
     }

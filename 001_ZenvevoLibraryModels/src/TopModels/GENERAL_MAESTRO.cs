@@ -105,17 +105,17 @@ namespace Zenvevo.Library.Models.TopModels
         /// overwrites these.
         /// </summary>
         [Editable(false)]
-        public virtual bool IMPRESO { get { return new ToolsModels().GetFlagExists(GetType().Name, "IMPRESO"); } set { this.FLAG = new ToolsModels().GetNewFlag(value, this.FLAG, GetType().Name, "IMPRESO"); } }
+        public virtual bool IMPRESO { get { return new ToolsModels().GetFlagExists(this.FLAG, GetType(), "IMPRESO"); } set { this.FLAG = new ToolsModels().GetNewFlag(value, this.FLAG, GetType(), "IMPRESO"); } }
         [Editable(false)]
-        public virtual bool PREFACTURA { get { return new ToolsModels().GetFlagExists(GetType().Name, "PREFACTURA"); } set { this.FLAG = new ToolsModels().GetNewFlag(value, this.FLAG, GetType().Name, "PREFACTURA"); } }
+        public virtual bool PREFACTURA { get { return new ToolsModels().GetFlagExists(this.FLAG, GetType(), "PREFACTURA"); } set { this.FLAG = new ToolsModels().GetNewFlag(value, this.FLAG, GetType(), "PREFACTURA"); } }
         [Editable(false)]
-        public virtual bool CONTABILIZADO { get { return new ToolsModels().GetFlagExists(GetType().Name, "CONTABILIZADO"); } set { this.FLAG = new ToolsModels().GetNewFlag(value, this.FLAG, GetType().Name, "CONTABILIZADO"); } }
+        public virtual bool CONTABILIZADO { get { return new ToolsModels().GetFlagExists(this.FLAG, GetType(), "CONTABILIZADO"); } set { this.FLAG = new ToolsModels().GetNewFlag(value, this.FLAG, GetType(), "CONTABILIZADO"); } }
         [Editable(false)]
-        public virtual bool FUEAPARCADO { get { return new ToolsModels().GetFlagExists(GetType().Name, "FUEAPARCADO"); } set { this.FLAG = new ToolsModels().GetNewFlag(value, this.FLAG, GetType().Name, "FUEAPARCADO"); } }
+        public virtual bool FUEAPARCADO { get { return new ToolsModels().GetFlagExists(this.FLAG, GetType(), "FUEAPARCADO"); } set { this.FLAG = new ToolsModels().GetNewFlag(value, this.FLAG, GetType(), "FUEAPARCADO"); } }
         [Editable(false)]
-        public virtual bool SERVIDO { get { return new ToolsModels().GetFlagExists(GetType().Name, "SERVIDO"); } set { this.FLAG = new ToolsModels().GetNewFlag(value, this.FLAG, GetType().Name, "SERVIDO"); } }
+        public virtual bool SERVIDO { get { return new ToolsModels().GetFlagExists(this.FLAG, GetType(), "SERVIDO"); } set { this.FLAG = new ToolsModels().GetNewFlag(value, this.FLAG, GetType(), "SERVIDO"); } }
         [Editable(false)]
-        public virtual bool FACTURAE { get { return new ToolsModels().GetFlagExists(GetType().Name, "FACTURAE"); } set { this.FLAG = new ToolsModels().GetNewFlag(value, this.FLAG, GetType().Name, "FACTURAE"); } }
+        public virtual bool FACTURAE { get { return new ToolsModels().GetFlagExists(this.FLAG, GetType(), "FACTURAE"); } set { this.FLAG = new ToolsModels().GetNewFlag(value, this.FLAG, GetType(), "FACTURAE"); } }
         [ForeignModel(ForeignKey = "IDCUOTA", ModelType = typeof(GENERAL_MAESTRO))]
         public virtual GENERAL_MAESTRO CUOTA { get; set; }
         [ForeignModel(ForeignKey = "IDRECIBO", ModelType = typeof(GENERAL_MAESTRO))]

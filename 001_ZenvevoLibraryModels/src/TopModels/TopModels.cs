@@ -145,24 +145,22 @@ namespace Zenvevo.Library.Models.TopModels
         [Editable(false)]
         public bool COMBINADO_PRECIO
         {
-            // Each access creates a new ToolsModels whose flag list starts empty, so the getter
-            // never finds a stored flag and always returns false.
-            get => new ToolsModels().GetFlagExists(this.GetType().Name);
-            // The setter likewise starts from an empty list, so the new entry is at index 0 and
-            // always uses bit 1 for all three properties. With false, bit 1 of FLAG is cleared.
-            set => FLAG = new ToolsModels().GetNewFlag(value, FLAG, this.GetType().Name);
+            // Each flag's bit follows its place among the three: 1, 2 and 4. The property's own
+            // name comes in as the flag's name.
+            get => new ToolsModels().GetFlagExists(FLAG, this.GetType());
+            set => FLAG = new ToolsModels().GetNewFlag(value, FLAG, this.GetType());
         }
         [Editable(false)]
         public bool COMBINADO_LINEA
         {
-            get => new ToolsModels().GetFlagExists(this.GetType().Name);
-            set => FLAG = new ToolsModels().GetNewFlag(value, FLAG, this.GetType().Name);
+            get => new ToolsModels().GetFlagExists(FLAG, this.GetType());
+            set => FLAG = new ToolsModels().GetNewFlag(value, FLAG, this.GetType());
         }
         [Editable(false)]
         public bool SALTAR
         {
-            get => new ToolsModels().GetFlagExists(this.GetType().Name);
-            set => FLAG = new ToolsModels().GetNewFlag(value, FLAG, this.GetType().Name);
+            get => new ToolsModels().GetFlagExists(FLAG, this.GetType());
+            set => FLAG = new ToolsModels().GetNewFlag(value, FLAG, this.GetType());
         }
     }
 
