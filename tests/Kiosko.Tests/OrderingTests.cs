@@ -77,6 +77,20 @@ public class OrderingTests : KioskTest
     }
 
     [Fact]
+    public async Task The_menu_opens_without_a_catalogue_without_groups_or_with_a_first_group_without_families()
+    {
+        await SetUp();
+        Articles.root = null!;
+        Assert.Empty(Render<Home>().FindAll(".familyBar p"));
+        Articles.root = new Root { Groups = [] };
+        Assert.Empty(Render<Home>().Find("#groupCurrentElectionText span").TextContent);
+        Articles.root = new Root { Groups = [new Group { Name = "Vacío", Families = [] }, new Group { Name = "Bebidas", Families = [new Family { IdFamilia = 1, Name = "Agua", Articles = [new Article { Id = 1, Name = "Agua" }] }] }] };
+        var home = Render<Home>();
+        Assert.Equal("Vacío", home.Find("#groupCurrentElectionText span").TextContent);
+        Assert.Empty(home.FindAll(".boxcontainer > div:not(.d-none)"));
+    }
+
+    [Fact]
     public async Task The_article_detail_shows_the_article_and_adds_to_the_quantity_already_in_the_cart()
     {
         await SetUp();
@@ -93,6 +107,12 @@ public class OrderingTests : KioskTest
         home.Find("#a-102").Click();
         Assert.Contains("/images/allergens/vegan.png", home.Markup);
         Assert.Contains("/images/nophotofound.png", home.Find(".modal-header img").GetAttribute("src"));
+        Button(home, "Confirmar").Click();
+
+        AddMenu(home);
+        AddMenu(home);
+        Assert.Equal(2, Articles.cart.cartItems.Single(item => item.article.Id == 103).article.Quantity);
+        Assert.Equal(3 * 8.5 + 9 + 2 * 14, Articles.cart.Total, 2);
     }
 
     [Fact]
@@ -153,6 +173,16 @@ public class OrderingTests : KioskTest
         home.Find(".combineds [id='combSquare-Postre']").Click();
         Button(home, "Confirmar").Click();
         Assert.Equal(13.0, Articles.cart.Total, 2);
+
+        // A required group of two units takes two different drinks.
+        var menu = Articles.root.Groups![0].Families![0].Articles!.Single(article => article.Id == 103);
+        menu.Combineds = System.Text.RegularExpressions.Regex.Replace(menu.Combineds!, @"""UNIDS"":\s*1", @"""UNIDS"": 2");
+        home.Find("#a-103").Click();
+        home.Find("#comboDiv-201").Click();
+        home.Find("#comboDiv-202").Click();
+        Button(home, "Siguiente").Click();
+        Button(home, "Confirmar").Click();
+        Assert.Equal(13.0 + 12.5, Articles.cart.Total, 2);
     }
 
     [Fact]

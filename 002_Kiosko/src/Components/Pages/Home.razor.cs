@@ -127,7 +127,8 @@ namespace Kiosko.Components.Pages
                 builder.AddAttribute(19, "class", "m-0 notranslate");
                 builder.AddAttribute(20, "style", "font-size: 2vw; text-align: center; color: #000000; font-style:italic; font-weight: 70; text-shadow: 2px 2px 4px #000000;");
                 // This is a plain string attribute, so it reaches the DOM as an inline script call
-                // to FontSizeAdapt, not as a .NET handler.
+                // to FontSizeAdapt, not as a .NET handler. A paragraph raises no change event, so
+                // OnAfterRenderAsync fits the title once it is in the page.
                 builder.AddAttribute(21, "onchange", "FontSizeAdapt('TitleContainerText')");
                 builder.AddContent(22, articlesService.settings.TitleText);
                 builder.CloseElement();
@@ -138,7 +139,7 @@ namespace Kiosko.Components.Pages
             builder.AddAttribute(25, "class", "familyBar");
             // The sidebar lists the families of every group, not only the selected one. Tapping a
             // family also switches the group.
-            if (articlesService.root.Groups != null)
+            if (articlesService.root?.Groups != null)
             {
                 foreach (Models.Group group in articlesService.root.Groups)
                 {
@@ -236,9 +237,9 @@ namespace Kiosko.Components.Pages
             builder.AddMarkupContent(73, "Elige tu ");
             builder.OpenElement(74, "span");
             builder.AddAttribute(75, "style", "color: burlywood;");
-            // Assumes groupSel is set. OnInitializedAsync takes the first group, and group or
-            // family taps keep it current.
-            builder.AddContent(76, groupSel.Name);
+            // OnInitializedAsync takes the first group, and group or family taps keep it current.
+            // Without groups there is no name to show.
+            builder.AddContent(76, groupSel?.Name);
             builder.CloseElement();
             builder.CloseElement();
             builder.CloseElement();
@@ -246,7 +247,7 @@ namespace Kiosko.Components.Pages
             builder.OpenElement(78, "div");
             builder.AddAttribute(79, "class", "d-flex justify-content-center align-items-center gap-1");
             builder.AddAttribute(80, "style", "flex: 0 0 auto; width: 100%; font-size:smaller; overflow-x: auto;");
-            if (articlesService.root.Groups != null)
+            if (articlesService.root?.Groups != null)
             {
                 foreach (Models.Group group in articlesService.root.Groups)
                     renderGroupTab(builder, group);
@@ -260,7 +261,7 @@ namespace Kiosko.Components.Pages
             builder.AddAttribute(91, "id", "divAllArticles");
             builder.AddAttribute(92, "class", "boxcontainer");
             builder.AddAttribute(93, "style", "flex: 1; width: 100%;");
-            if (articlesService.root.Groups != null)
+            if (articlesService.root?.Groups != null)
             {
                 foreach (Models.Group group in articlesService.root.Groups)
                 {
@@ -298,8 +299,8 @@ namespace Kiosko.Components.Pages
 
             builder.OpenElement(94, "div");
             // Visibility compares article collections, not families, so any family sharing
-            // familySel's collection instance is shown as well. This requires familySel to be set.
-            builder.AddAttribute(95, "class", (family.Articles == familySel.Articles ? "" : "d-none") + " p-2");
+            // familySel's collection instance is shown as well. Without familySel all are hidden.
+            builder.AddAttribute(95, "class", (family.Articles == familySel?.Articles ? "" : "d-none") + " p-2");
 
             builder.OpenElement(96, "div");
             builder.AddAttribute(97, "id", "a-" + item.Id.ToString());
@@ -473,10 +474,9 @@ namespace Kiosko.Components.Pages
                 {
                     return base.OnInitializedAsync();
                 }
-                // First throws when there are no groups or the first group has no families. The
-                // exception is logged and the page keeps whatever was set before it.
-                groupSel = articlesService.root.Groups.First();
-                familySel = groupSel.Families.First();
+                // With no groups, or a first group without families, the selections stay null.
+                groupSel = articlesService.root.Groups.FirstOrDefault();
+                familySel = groupSel?.Families.FirstOrDefault();
                 intoCart = articlesService.cart != null && articlesService.cart.cartItems != null && articlesService.cart.cartItems.Count > 0;
             }
             catch (Exception ex)
@@ -489,9 +489,12 @@ namespace Kiosko.Components.Pages
 
         protected override async Task OnAfterRenderAsync(bool firstRender)
         {
-            // Only on the first render, once the flag image is in the page.
+            // Only on the first render, once the flag image and the title are in the page.
             if(firstRender)
+            {
                 await jsruntime.InvokeVoidAsync("ShowFlagInHome");
+                await jsruntime.InvokeVoidAsync("FontSizeAdapt", "TitleContainerText");
+            }
 
             // Runs after every render but triggers none, so a change here shows only on the next
             // render.

@@ -384,10 +384,13 @@ public class ArticleDetail : LayoutComponentBase
         if (!string.IsNullOrEmpty(article?.Combineds))
         {
             //Suma las unidades del item actual a las que se añadian en el carrito
-            var oldQty = articlesService.cart.cartItems.Find(x => x.article.Id == article?.Id && x.selectedCombined.Equals(selectedCombinedList))?.article.Quantity;
+            // A line with the same choices is found by their content, and it is taken out, since
+            // the cart service adds the menu as a new line.
+            var itemInCart = articlesService.cart.cartItems.Find(x => x.article.Id == article?.Id && JsonConvert.SerializeObject(x.selectedCombined) == JsonConvert.SerializeObject(selectedCombinedList));
+            articlesService.cart.cartItems.Remove(itemInCart);
             // Example: an existing line with 2 units plus newQuantity 1 stores Quantity 3 on the
             // article before it is sent to the cart service.
-            article.Quantity = newQuantity + oldQty.GetValueOrDefault();
+            article.Quantity = newQuantity + (itemInCart?.article.Quantity).GetValueOrDefault();
 
             // The returned task is discarded, so the dialog closes without waiting for the cart
             // update to finish.
@@ -501,9 +504,9 @@ public class ArticleDetail : LayoutComponentBase
 
                     if (currentCombinado != null)
                     {
-                        var currentItemCount = currentCombinado.Items.Count(e => e.Idarticulo == item.Idarticulo);
-                        // Si Saltar es 1 y el número de ese artículo seleccionado no es mayor que el número máximo de unidades (Unids), continuar.
-                        // Si Saltar es 0 y el número de ese artículo seleccionado es igual al número máximo de unidades (Unids), continuar.
+                        var currentItemCount = currentCombinado.Items.Count;
+                        // Si Saltar es 1 y el número de artículos seleccionados en el grupo no es mayor que el número máximo de unidades (Unids), continuar.
+                        // Si Saltar es 0 y el número de artículos seleccionados en el grupo es igual al número máximo de unidades (Unids), continuar.
                         confirmed = (item.Saltar == 1 && currentItemCount <= item.Unids) || (item.Saltar == 0 && currentItemCount == item.Unids);
                     }
 
