@@ -85,24 +85,34 @@ public static class DevicesStandIn
 
     /// <summary>
     /// Reads ESC/POS bytes until the sender closes, and writes each printed line; control
-    /// sequences are left out, and the code-page bytes the kiosk writes become its letters again.
+    /// sequences are left out, and text bytes are read in the code page chosen with ESC t (PC437
+    /// until then), as a printer draws them.
     /// </summary>
     private static async Task Print(Stream input, string source, string receipts)
     {
+        Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
         var line = new StringBuilder();
         var buffer = new byte[4096];
+        var codePage = Encoding.GetEncoding(437);
         int command = 0, skip = 0, read;
+        bool choosingCodePage = false;
         while ((read = await input.ReadAsync(buffer)) > 0)
         {
             foreach (var b in buffer.AsSpan(0, read))
             {
                 if (skip > 0)
+                {
                     skip--;
+                    if (choosingCodePage)
+                        codePage = Encoding.GetEncoding(b switch { 2 => 850, 18 => 852, 19 => 858, _ => 437 });
+                    choosingCodePage = false;
+                }
                 else if (command != 0)
                 {
                     // ESC @ has no argument; the other commands the kiosk sends (ESC t, ESC !,
                     // ESC a, ESC d, GS !, GS V) have one.
                     skip = command == 0x1B && b == '@' ? 0 : 1;
+                    choosingCodePage = command == 0x1B && b == 't';
                     if (command == 0x1D && b == 'V')
                         Write("------------------------------------------------", source, receipts);
                     command = 0;
@@ -115,11 +125,7 @@ public static class DevicesStandIn
                     line.Clear();
                 }
                 else if (b >= 0x20)
-                    line.Append(b switch
-                    {
-                        164 => 'ñ', 165 => 'Ñ', 160 => 'á', 130 => 'é', 161 => 'í', 162 => 'ó', 163 => 'ú', 144 => 'É', 238 => '€',
-                        _ => (char)b
-                    });
+                    line.Append(codePage.GetString([b]));
             }
         }
     }

@@ -6,9 +6,12 @@ using System.Net.Sockets;
 
 namespace ESCPOS_NET
 {
-    public abstract class BasePrinter
+    public abstract class BasePrinter : IDisposable
     {
         public abstract void Write(byte[] bytes);
+
+        /// <summary>Each Write here opens and closes its own connection, so there is nothing left to release.</summary>
+        public void Dispose() { }
     }
 
     /// <summary>A printer on a serial or USB port: each Write opens the port, writes and closes it.</summary>
@@ -53,7 +56,8 @@ namespace ESCPOS_NET.Emitters
     /// <summary>Values are the printer's code page numbers for ESC t.</summary>
     public enum CodePage : byte
     {
-        PC852_LATIN2 = 18
+        PC852_LATIN2 = 18,
+        PC858_EURO = 19
     }
 
     public static class BaseCommandValues

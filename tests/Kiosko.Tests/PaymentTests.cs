@@ -1,8 +1,10 @@
+using System.Text;
 using System.Text.Json.Nodes;
 using Bunit;
 using Kiosko.Components.Pages;
 using Kiosko.Models;
 using Kiosko.Services.GlobalVariables;
+using Kiosko.Services.Printers;
 using Kiosko.Utils;
 
 namespace Kiosko.Tests;
@@ -67,6 +69,12 @@ public class PaymentTests : KioskTest
         Assert.Contains(Utilities.EdgeAlign(" + 1xRefresco de cola", "0.50 ¤\n") + "\n", receipt);
         Assert.Contains(Utilities.EdgeAlign("Total", "31.00 ¤\n", true) + "\n", receipt);
         Assert.Contains("para realizar el pago en efectivo.", receipt);
+        // The receipt selects PC858, where the letters the kiosk maps are drawn as written.
+        Assert.StartsWith("\u001b@\u001bt\u0013", receipt, StringComparison.Ordinal);
+        Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+        var drawn = (string text) => Encoding.GetEncoding(858).GetString(Encoding.Latin1.GetBytes(text));
+        Assert.Contains("¡Gracias por tu compra!", drawn(receipt));
+        Assert.Equal("Año, Ñ y 8.50 €", drawn(new PrintingAndroid(null!).EscPosPrintText("Año, Ñ y 8.50 €")));
 
         Eventually(() => Assert.Equal("/", Path));
         Assert.Empty(Articles.cart.cartItems);

@@ -63,7 +63,7 @@ public abstract class PrinterService
             if (!string.IsNullOrEmpty(cfgKiosko.NetPrinter))
             {
                 // Connect has no timeout here; only sending is limited to one second.
-                Socket socket = new(SocketType.Stream, ProtocolType.IP) { SendTimeout = 1000 };
+                using Socket socket = new(SocketType.Stream, ProtocolType.IP) { SendTimeout = 1000 };
                 NetPrinter netPrinter = JsonConvert.DeserializeObject<NetPrinter>(cfgKiosko.NetPrinter);
                 socket.Connect(netPrinter.Ip, netPrinter.Port);
                 socket.Send(ByteSplicer.Combine(command.ToArray()));
@@ -72,7 +72,8 @@ public abstract class PrinterService
             if (!string.IsNullOrEmpty(cfgKiosko.UsbPrinter))
             {
                 UsbPrinter usbPrinter = JsonConvert.DeserializeObject<UsbPrinter>(cfgKiosko.UsbPrinter)!;
-                Printer(usbPrinter).Write(ByteSplicer.Combine(command.ToArray()));
+                using SerialPrinter printer = Printer(usbPrinter);
+                printer.Write(ByteSplicer.Combine(command.ToArray()));
             }
         }
         catch (Exception e)

@@ -34,8 +34,8 @@ public class PrintingAndroid : PrinterService
             bytes.Add(commandEmitter.Initialize());
             // Must come right after Initialize, because Initialize resets the printer's code page;
             // EscPosPrintText maps accented letters to byte values meant for the code page
-            // selected here.
-            bytes.Add(commandEmitter.CodePage(CodePage.PC852_LATIN2));
+            // selected here (PC858: PC850 with the euro sign).
+            bytes.Add(commandEmitter.CodePage(CodePage.PC858_EURO));
 
             string leftPart = "";
             foreach (var cmd in commands)
@@ -99,7 +99,7 @@ public class PrintingAndroid : PrinterService
             {
                 // SendTimeout is 1000 ms and applies only to Send; Connect has no timeout of its
                 // own.
-                Socket connector = new Socket(SocketType.Stream, ProtocolType.IP) { SendTimeout = 1000 };
+                using Socket connector = new Socket(SocketType.Stream, ProtocolType.IP) { SendTimeout = 1000 };
                 var conn = JsonConvert.DeserializeObject<NetPrinter>(cfg.NetPrinter);
 #pragma warning disable CS0618 // El tipo o el miembro están obsoletos
                 connector.Connect(conn.Ip, conn.Port);
@@ -112,7 +112,7 @@ public class PrintingAndroid : PrinterService
             if (!string.IsNullOrEmpty(cfg.UsbPrinter))
             {
                 var UsbPort = JsonConvert.DeserializeObject<UsbPrinter>(cfg.UsbPrinter);
-                var printer = Printer(UsbPort) as BasePrinter;
+                using var printer = Printer(UsbPort) as BasePrinter;
                 printer.Write(ByteSplicer.Combine(bytes.ToArray()));
             }
 
@@ -142,7 +142,8 @@ public class PrintingAndroid : PrinterService
         vText = vText.Replace("í", char.ConvertFromUtf32(161));
         vText = vText.Replace("ó", char.ConvertFromUtf32(162));
         vText = vText.Replace("ú", char.ConvertFromUtf32(163));
-        vText = vText.Replace("€", char.ConvertFromUtf32(238));
+        vText = vText.Replace("€", char.ConvertFromUtf32(213));
+        vText = vText.Replace("¡", char.ConvertFromUtf32(173));
 
         vText = vText.Replace("Á", "A");
         vText = vText.Replace("É", char.ConvertFromUtf32(144));

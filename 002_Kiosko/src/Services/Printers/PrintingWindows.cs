@@ -50,7 +50,7 @@ public class PrintingWindows : PrinterService
                     if (cmd.Right) x = printableWidth - size.Width;
                     PointF point = new PointF(x, yPosition);
 
-                    e.Graphics.DrawString(cmd.PrintData, printFont, new SolidBrush(Color.Black), point);
+                    e.Graphics.DrawString(cmd.PrintData, printFont, Brushes.Black, point);
                     // A Partial line does not move the next line down, so the next line is drawn
                     // on the same row and overlaps it unless the two are aligned differently.
                     if (!cmd.Partial) yPosition += printFont.GetHeight(e.Graphics);
