@@ -109,6 +109,9 @@ public abstract class KioskTest : BunitContext
         // A culture whose decimal mark is a dot, whatever the machine's.
         System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
         System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+        // The clock of a tablet set to the restaurant's local time, whatever the machine's.
+        Environment.SetEnvironmentVariable("TZ", "Europe/Madrid");
+        TimeZoneInfo.ClearCachedData();
     }
 
     /// <summary>The button with that text.</summary>

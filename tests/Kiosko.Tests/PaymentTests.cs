@@ -53,6 +53,8 @@ public class PaymentTests : KioskTest
         Assert.Contains("Su pedido es el número " + number.ToString()[^4..], payment.Markup);
         var data = LastOrder["data"]!;
         Assert.Equal((7, "** Para llevar **", null), ((int)data["idTable"]!, (string?)data["comment"], data["charges"]));
+        // The business's time zone (0 for this terminal) is counted from UTC.
+        Assert.Equal(DateTime.UtcNow, DateTime.Parse((string)data["dateOper"]!), TimeSpan.FromMinutes(1));
         var burger = data["items"]![0]!;
         Assert.Equal((101, 2, 10.0), ((int)burger["article"]!["id"]!, (int)burger["unid"]!, (double)burger["vat"]!));
         Assert.Equal(8.5 / 1.1, (double)burger["importeNet"]!, 6);

@@ -228,7 +228,7 @@ namespace Kiosko.Services.Articles
                 data = new
                 {
                     id, idTable, idUserKiosco, idTerminal, kiosk, idCompany, idUser, user, idFactor ,factor, inclTax, idCount, comment, items, charges,
-                    dateOper = DateTime.Now.AddHours(Convert.ToDouble(settings.TimeZone)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)
+                    dateOper = DateTime.UtcNow.AddHours(Convert.ToDouble(settings.TimeZone)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)
                 }
             };
             try
@@ -542,7 +542,7 @@ namespace Kiosko.Services.Articles
                             idUser = confg.IdUser,
                             idRate = confg.IdRate,
                             idStore = confg.IdStore,
-                            dataBase = DateTime.Now.AddHours(Convert.ToDouble(settings.TimeZone)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)
+                            dataBase = DateTime.UtcNow.AddHours(Convert.ToDouble(settings.TimeZone)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)
                         });
                     }
                 }
@@ -567,7 +567,7 @@ namespace Kiosko.Services.Articles
                     idUser = confg.IdUser,
                     idRate = confg.IdRate,
                     idStore = confg.IdStore,
-                    dataBase = DateTime.Now.AddHours(Convert.ToDouble(settings.TimeZone)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture),
+                    dataBase = DateTime.UtcNow.AddHours(Convert.ToDouble(settings.TimeZone)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture),
                     combinados = combinedsToPush
                 });
             }
@@ -601,8 +601,8 @@ namespace Kiosko.Services.Articles
                     paid = 1,
                     amount = cart.Total,
                     factor = 0,
-                    dataBase = DateTime.Now.AddHours(Convert.ToDouble(settings.TimeZone)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture),
-                    runAt = DateTime.Now.AddHours(Convert.ToDouble(settings.TimeZone)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)
+                    dataBase = DateTime.UtcNow.AddHours(Convert.ToDouble(settings.TimeZone)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture),
+                    runAt = DateTime.UtcNow.AddHours(Convert.ToDouble(settings.TimeZone)).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)
                 });
                 return charges;
             }
