@@ -50,7 +50,7 @@ class Utilities
             if (token == null)
                 token = await GetMySK();
             var authToken = new AuthenticationHeaderValue("bearer", token);
-            HttpClient client = new HttpClient
+            using HttpClient client = new HttpClient
             {
                 DefaultRequestHeaders = { Authorization = authToken },
                 BaseAddress = request.RequestUri
@@ -75,7 +75,7 @@ class Utilities
             HttpRequestMessage request = new HttpRequestMessage();
             request.RequestUri = new Uri(apiUrl + "Misc/getServerDate");
             request.Method = HttpMethod.Get;
-            HttpClient client = new HttpClient
+            using HttpClient client = new HttpClient
             {
                 BaseAddress = request.RequestUri
             };

@@ -180,7 +180,7 @@ namespace Kiosko.Components.Pages
                         if (loginResponse != null)
                         {
                             terminals = await articlesService.terminals(loginResponse);
-                            if (terminals != null)
+                            if (terminals?.Count > 0)
                             {
                                 idTerminal = (int)terminals.First().ID;
                                 
@@ -212,7 +212,7 @@ namespace Kiosko.Components.Pages
                         break;
                     case LoginState.SelectingPrinter:
                         customers = await articlesService.customers(loginResponse);
-                        if (customers != null)
+                        if (customers?.Count > 0)
                         {
                             idCustomer = (int)customers.First().ID;
 

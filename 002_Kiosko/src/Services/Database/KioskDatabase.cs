@@ -26,9 +26,10 @@ public class KioskDatabase
         }
         catch (Exception ex)
         {
-            // Errors are only written out; Database may remain null, and the next call then fails
-            // with a null reference.
+            // Errors are written out and Database is left null, so this call fails with a null
+            // reference and the next call opens the database again.
             Console.WriteLine(ex);
+            Database = null;
         }
     }
 
