@@ -185,14 +185,15 @@ public static class BackendStandIn
 
     /// <summary>
     /// A receipt line from a posted item: the kiosk sends the price without tax (importeNet) and
-    /// the tax (vat); the line's importeneto is the price the customer saw.
+    /// the tax (vat); the line's importeneto is the price the customer saw. A menu's options come
+    /// with their units for one menu, so they are multiplied by the menus on the line.
     /// </summary>
-    private static JsonObject Detail(JsonNode item) => new()
+    private static JsonObject Detail(JsonNode item, int menus = 1) => new()
     {
-        ["unid"] = (int?)item["unid"] ?? 1,
+        ["unid"] = ((int?)item["unid"] ?? 1) * menus,
         ["importeneto"] = Math.Round(((double?)item["importeNet"] ?? 0) * (1 + ((double?)item["vat"] ?? 0) / 100), 2),
         ["articulo"] = new JsonObject { ["nommaquina"] = (string?)item["article"]?["kioskName"] },
-        ["combinados"] = new JsonArray((item["combinados"]?.AsArray() ?? []).Select(option => (JsonNode)Detail(option!)).ToArray())
+        ["combinados"] = new JsonArray((item["combinados"]?.AsArray() ?? []).Select(option => (JsonNode)Detail(option!, (int?)item["unid"] ?? 1)).ToArray())
     };
 
     private static double Amount(JsonNode detail) => (int)detail["unid"]! * (double)detail["importeneto"]!;

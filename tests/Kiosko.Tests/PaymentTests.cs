@@ -76,7 +76,7 @@ public class PaymentTests : KioskTest
         Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
         var drawn = (string text) => Encoding.GetEncoding(858).GetString(Encoding.Latin1.GetBytes(text));
         Assert.Contains("¡Gracias por tu compra!", drawn(receipt));
-        Assert.Equal("Año, Ñ y 8.50 €", drawn(new PrintingAndroid(null!).EscPosPrintText("Año, Ñ y 8.50 €")));
+        Assert.Equal("¡Año, Ñ y dirígete! 8.50 €", drawn(new PrintingAndroid(null!).EscPosPrintText("¡Año, Ñ y dirígete! 8.50 €")));
 
         Eventually(() => Assert.Equal("/", Path));
         Assert.Empty(Articles.cart.cartItems);

@@ -134,6 +134,8 @@ public class PrintingAndroid : PrinterService
     /// </summary>
     public string EscPosPrintText(string vText)
     {
+        // First, as í becomes the character ¡ is written with.
+        vText = vText.Replace("¡", char.ConvertFromUtf32(173));
         vText = vText.Replace("ñ", char.ConvertFromUtf32(164));
         vText = vText.Replace("Ñ", char.ConvertFromUtf32(165));
 
@@ -143,7 +145,6 @@ public class PrintingAndroid : PrinterService
         vText = vText.Replace("ó", char.ConvertFromUtf32(162));
         vText = vText.Replace("ú", char.ConvertFromUtf32(163));
         vText = vText.Replace("€", char.ConvertFromUtf32(213));
-        vText = vText.Replace("¡", char.ConvertFromUtf32(173));
 
         vText = vText.Replace("Á", "A");
         vText = vText.Replace("É", char.ConvertFromUtf32(144));
