@@ -167,6 +167,15 @@ public class OrderingTests : KioskTest
         home.Find(".combineds [id='combSquare-Postre']").Click();
         Button(home, "Confirmar").Click();
         Assert.Empty(Articles.cart.cartItems);
+        // A dessert alone, once the drink is taken back, leaves the required drink group empty.
+        home.Find("#comboDiv-301").Click();
+        home.Find(".combineds [id='combSquare-Bebida']").Click();
+        home.Find("#comboDiv-201").Click();
+        home.Find("#comboDiv-201").Click();
+        home.Find(".combineds [id='combSquare-Postre']").Click();
+        Button(home, "Confirmar").Click();
+        Assert.Empty(Articles.cart.cartItems);
+        home.Find("#comboDiv-301").Click();
 
         home.Find(".combineds [id='combSquare-Bebida']").Click();
         home.Find("#comboDiv-203").Click();
