@@ -145,7 +145,7 @@ public abstract class KioskTest : BunitContext
     protected async Task<IRenderedComponent<Login>> SetUp(string password = "kiosko2026", string? cardTerminal = null, string printer = "127.0.0.1", int printerPort = 9100, bool tableService = false)
     {
         var login = Render<Login>();
-        login.WaitForState(() => login.RenderCount > 1);
+        WaitForStart(login);
         login.Find("#loginemail").Change("kiosko@casaejemplo.es");
         login.Find("#loginpassword").Change(password);
         await Next(login);
@@ -170,6 +170,21 @@ public abstract class KioskTest : BunitContext
         await Next(login);                                   // table service
         await Next(login);                                   // summary: save
         return login;
+    }
+
+    /// <summary>
+    /// Waits for the render that follows a page's asynchronous start; a start that finished before
+    /// the first render brings none, and the page is ready already.
+    /// </summary>
+    protected static void WaitForStart<T>(IRenderedComponent<T> page) where T : IComponent
+    {
+        try
+        {
+            page.WaitForState(() => page.RenderCount > 1, TimeSpan.FromSeconds(5));
+        }
+        catch (Bunit.Extensions.WaitForHelpers.WaitForFailedException)
+        {
+        }
     }
 
     /// <summary>

@@ -23,10 +23,12 @@ public class PaymentTests : KioskTest
     private static JsonObject LastOrder => Servers.Backend.Orders.Last();
     private static int LastOrderNumber => int.Parse(Servers.Backend.Lines.Last(l => l.StartsWith("order ")).Split(' ', ':')[1]);
 
+    /// <summary>The payment page, with the card option once it has read a configuration that has one.</summary>
     private IRenderedComponent<Payment> PaymentPage()
     {
         var payment = Render<Payment>();
-        payment.WaitForState(() => payment.RenderCount > 1);
+        if (Database.GetConfiguration().GetAwaiter().GetResult().HasPaymentConfigured)
+            payment.WaitForElement("img[src='/images/bycard.png']");
         return payment;
     }
 

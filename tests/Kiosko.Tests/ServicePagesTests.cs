@@ -26,8 +26,7 @@ public class ServicePagesTests : KioskTest
         settings.FindAll("a")[0].Click();
         Assert.Equal("/login", Path);
         var login = Render<Login>();
-        login.WaitForState(() => login.RenderCount > 1);
-        Assert.Equal("kiosko@casaejemplo.es", login.Find("#loginemail").GetAttribute("value"));
+        login.WaitForAssertion(() => Assert.Equal("kiosko@casaejemplo.es", login.Find("#loginemail").GetAttribute("value")));
         Assert.Equal("kiosko2026", login.Find("#loginpassword").GetAttribute("value"));
     }
 

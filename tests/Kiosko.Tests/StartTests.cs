@@ -25,7 +25,8 @@ public class StartTests : KioskTest
         Assert.Equal("/", Path);
 
         Start("/").WaitForAssertion(() => Assert.True(Scripts.Called("changeBanner", Articles.settings.Homeimages!)));
-        Assert.Equal("Casa Ejemplo", Articles.settings.TitleText);
+        // The landing loads the settings again, so they are read once that has finished.
+        Eventually(() => Assert.Equal("Casa Ejemplo", Articles.settings.TitleText));
         Assert.Contains("Bienvenidos a Casa Ejemplo", Articles.settings.Homeimages);
     }
 
