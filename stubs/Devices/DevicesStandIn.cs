@@ -22,6 +22,7 @@ public static class DevicesStandIn
             builder.WebHost.UseUrls("http://127.0.0.1:16125");
         builder.Logging.AddFilter("Microsoft", LogLevel.Warning);
         var app = builder.Build();
+        Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
         var receipts = builder.Configuration["receipts"] ?? "receipts.txt";
         var approveNext = false;
 
@@ -90,7 +91,6 @@ public static class DevicesStandIn
     /// </summary>
     private static async Task Print(Stream input, string source, string receipts)
     {
-        Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
         var line = new StringBuilder();
         var buffer = new byte[4096];
         var codePage = Encoding.GetEncoding(437);

@@ -386,7 +386,8 @@ public class ArticleDetail : LayoutComponentBase
             //Suma las unidades del item actual a las que se añadian en el carrito
             // A line with the same choices is found by their content, and it is taken out, since
             // the cart service adds the menu as a new line.
-            var itemInCart = articlesService.cart.cartItems.Find(x => x.article.Id == article?.Id && JsonConvert.SerializeObject(x.selectedCombined) == JsonConvert.SerializeObject(selectedCombinedList));
+            var choices = JsonConvert.SerializeObject(selectedCombinedList);
+            var itemInCart = articlesService.cart.cartItems.Find(x => x.article.Id == article?.Id && JsonConvert.SerializeObject(x.selectedCombined) == choices);
             articlesService.cart.cartItems.Remove(itemInCart);
             // Example: an existing line with 2 units plus newQuantity 1 stores Quantity 3 on the
             // article before it is sent to the cart service.
