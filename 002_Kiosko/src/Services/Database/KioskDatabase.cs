@@ -21,7 +21,7 @@ public class KioskDatabase
 
         try
         {
-            Database = new SQLiteAsyncConnection(KioskConstants.DatabasePath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create | SQLiteOpenFlags.SharedCache);
+            Database = new SQLiteAsyncConnection(KioskConstants.DatabasePath, KioskConstants.Flags);
             await Database.CreateTableAsync<Configuration>();
         }
         catch (Exception ex)

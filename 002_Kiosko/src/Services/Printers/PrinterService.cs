@@ -58,7 +58,7 @@ public abstract class PrinterService
         {
             Configuration cfgKiosko = await GetCfg();
             // ESC @, the ESC/POS initialize command.
-            List<byte[]> command = new(1) { new byte[] { 0x1b, 0x40 } };
+            List<byte[]> command = new(1) { new byte[] { BaseCommandValues.Cmd.ESC, 0x40 } };
 
             if (!string.IsNullOrEmpty(cfgKiosko.NetPrinter))
             {
