@@ -285,8 +285,7 @@ class Utilities
             HttpResponseMessage response = await httpClient.GetAsync(url);
             // A non-success status code is still returned as text; only exceptions, including a
             // timeout, set the error state.
-            string result = await response.Content.ReadAsStringAsync();
-            return result;
+            return await response.Content.ReadAsStringAsync();
 
         }
         catch (Exception e)

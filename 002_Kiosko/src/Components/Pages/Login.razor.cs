@@ -246,7 +246,7 @@ namespace Kiosko.Components.Pages
                         if (await articlesService.createKiosk(new Zenvevo.Library.Models.Brivolin.CreateRestaurantData {IsKiosk = true, TpvId = idTerminal, Uuid =  loginData.Uuid}) != null)
                         {
                             var actualConfig = await kioskDatabase.GetConfiguration();
-                            if (null != actualConfig || actualConfig != null)
+                            if (actualConfig != null)
                             {
                                 await kioskDatabase.DeleteConfiguration(actualConfig);
                             }

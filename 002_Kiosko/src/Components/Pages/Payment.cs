@@ -161,12 +161,9 @@ public class Payment : ComponentBase
         if (JSONResult.ContainsKey("numero"))
         {
             // Keeps only the last four characters of the number: "12345" becomes "2345"; "7" is
-            // padded to "   7" and trimmed back to "7". PadLeft(4) guarantees Substring never gets
-            // a negative start.
-            orderNumber = Convert.ToString(JSONResult["numero"]).PadLeft(4);
-            int index = orderNumber.Length;
-            int startPosition = index - 4;
-            orderNumber = orderNumber.Substring(startPosition, index - startPosition).Trim();
+            // padded to "   7" and trimmed back to "7". PadLeft(4) guarantees the range never
+            // starts before the text.
+            orderNumber = Convert.ToString(JSONResult["numero"]).PadLeft(4)[^4..].Trim();
         }
         // A printer error flagged elsewhere during sendOrder still counts as a placed order, so
         // the cart is emptied and the number shown before returning to /home.

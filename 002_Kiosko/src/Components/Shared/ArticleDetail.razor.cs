@@ -578,11 +578,11 @@ public class ArticleDetail : LayoutComponentBase
         if (!sum)
         {
             // The quantity never goes below 1. A decrement at 1 leaves it unchanged.
-            newQuantity = newQuantity <= 1 ? newQuantity : newQuantity -= 1;
+            newQuantity = newQuantity <= 1 ? newQuantity : newQuantity - 1;
         }
         else
         {
-            newQuantity = newQuantity += 1;
+            newQuantity += 1;
         }
 
         //con esta llamada en js vamos a corregir la cantidad a la que hemos cambiado, siempre va a ser la correcta.

@@ -308,9 +308,7 @@ namespace Kiosko.Services.Articles
         {
             try
             {
-                var loginResponse = await Utilities.PerformLogin(loginData);
-
-                return loginResponse;
+                return await Utilities.PerformLogin(loginData);
             }
             catch (Exception e)
             {
@@ -326,7 +324,7 @@ namespace Kiosko.Services.Articles
                 var terminals = await Utilities.Terminals(response);
 
                 List<Zenvevo.Library.Models.Master.TERMINALES> items = new List<Zenvevo.Library.Models.Master.TERMINALES>();
-                foreach (var item in (List<object>)terminals.Result)
+                foreach (var item in terminals.Result)
                 {
                     var jsonString = Newtonsoft.Json.JsonConvert.SerializeObject(item);
                     Zenvevo.Library.Models.Master.TERMINALES type = Newtonsoft.Json.JsonConvert.DeserializeObject<Zenvevo.Library.Models.Master.TERMINALES>(jsonString);
@@ -350,7 +348,7 @@ namespace Kiosko.Services.Articles
                 var terminals = await Utilities.Customers(response);
 
                 List<Zenvevo.Library.Models.Master.CLIENTEPROVEEDOR> items = new List<Zenvevo.Library.Models.Master.CLIENTEPROVEEDOR>();
-                foreach (var item in (List<object>)terminals.Result)
+                foreach (var item in terminals.Result)
                 {
                     var jsonString = Newtonsoft.Json.JsonConvert.SerializeObject(item);
                     Zenvevo.Library.Models.Master.CLIENTEPROVEEDOR type = Newtonsoft.Json.JsonConvert.DeserializeObject<Zenvevo.Library.Models.Master.CLIENTEPROVEEDOR>(jsonString);
@@ -370,26 +368,22 @@ namespace Kiosko.Services.Articles
         public async Task<Zenvevo.Library.Models.Master.TRATAMIENTOFP> GetTratamientoFP(Zenvevo.Library.Models.Login.LoginResponse response, int id)
         {
             var register = await Utilities.Treatment(response, id);
-            var jsonString = Newtonsoft.Json.JsonConvert.SerializeObject(((List<object>)register.Result).First());
-            Zenvevo.Library.Models.Master.TRATAMIENTOFP tratamientoFP = Newtonsoft.Json.JsonConvert.DeserializeObject<Zenvevo.Library.Models.Master.TRATAMIENTOFP>(jsonString);
-            return tratamientoFP;
+            var jsonString = Newtonsoft.Json.JsonConvert.SerializeObject(register.Result.First());
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<Zenvevo.Library.Models.Master.TRATAMIENTOFP>(jsonString);
         }
 
         public async Task<Zenvevo.Library.Models.Master.PERSONAL> GetPersonal(Zenvevo.Library.Models.Login.LoginResponse response, int id)
         {
             var register = await Utilities.Users(response, id);
-            var jsonString = Newtonsoft.Json.JsonConvert.SerializeObject(((List<object>)register.Result).First());
-            Zenvevo.Library.Models.Master.PERSONAL clientProvider = Newtonsoft.Json.JsonConvert.DeserializeObject<Zenvevo.Library.Models.Master.PERSONAL>(jsonString);
-            return clientProvider;
+            var jsonString = Newtonsoft.Json.JsonConvert.SerializeObject(register.Result.First());
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<Zenvevo.Library.Models.Master.PERSONAL>(jsonString);
         }
 
         public async Task<object> createKiosk(Zenvevo.Library.Models.Brivolin.CreateRestaurantData response)
         {
             try
             {
-                var restaurant = await Utilities.CreateKiosk(response);
-
-                return restaurant;
+                return await Utilities.CreateKiosk(response);
             }
             catch (Exception e)
             {
@@ -402,9 +396,7 @@ namespace Kiosko.Services.Articles
         {
             try
             {
-                var check = await Utilities.CheckEnabled(kioskConfiguration);
-
-                return check;
+                return await Utilities.CheckEnabled(kioskConfiguration);
             }
             catch (Exception e)
             {

@@ -80,7 +80,7 @@ public abstract class PrinterService
         {
             GlobalVariablesData.Instance.OutOfService.Title = "Error en la impresión de los tickets";
             GlobalVariablesData.Instance.OutOfService.Body = "Se ha completado el pedido pero no se ha podido imprimir el ticket, por favor acude a caja.";
-            GlobalVariablesData.Instance.OutOfService.ErrorDescription = $"Error: {e.Message}"; ;
+            GlobalVariablesData.Instance.OutOfService.ErrorDescription = $"Error: {e.Message}";
             GlobalVariablesData.Instance.TypeOfError = GlobalVariablesData.TypeOfErrorEnum.ErrorImpresora;
             return false;
         }

@@ -112,7 +112,7 @@ public class PrintingAndroid : PrinterService
             if (!string.IsNullOrEmpty(cfg.UsbPrinter))
             {
                 var UsbPort = JsonConvert.DeserializeObject<UsbPrinter>(cfg.UsbPrinter);
-                using var printer = Printer(UsbPort) as BasePrinter;
+                using var printer = Printer(UsbPort);
                 printer.Write(ByteSplicer.Combine(bytes.ToArray()));
             }
 

@@ -23,9 +23,6 @@ public class PrintingWindows : PrinterService
     {
         try
         {
-            // Never used; each line takes its font from cmd.GetFont().
-            Font font = new Font("Calibri", 12);
-
             // Create a PrintDocument object for printing
             PrintDocument printDocument = new PrintDocument();
             printDocument.PrinterSettings.PrinterName = printer;

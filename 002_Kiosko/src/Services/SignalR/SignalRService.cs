@@ -11,7 +11,7 @@ namespace Kiosko.Services.SignalR
         {
             // Swaps the /api/ path for /cartHub on the same host.
             _hubConnection = new HubConnectionBuilder()
-                .WithUrl(apiUrl.Replace("/api/","/cartHub") ?? "")
+                .WithUrl(apiUrl.Replace("/api/","/cartHub"))
                 .Build();
 
             // Reconnects after a random delay of 0 to 4 seconds; a failed StartAsync here is not
