@@ -183,7 +183,7 @@ namespace Kiosko.Components.Pages
                 builder.AddAttribute(27, "id", "f-" + family.IdFamilia.ToString());
                 builder.AddAttribute(28, "class", "mb-2");
                 builder.AddAttribute(29, "style", "display: grid; grid-template-columns: 30% 70%; grid-template-rows: 100%; aspect-ratio: 1/0.30; " + (selected ? "border: 1px solid #000; border-left: 10px solid #DC3545;" : "border: 1px solid #ccc;") + " border-radius: 5px; width: 100%;");
-                builder.AddAttribute(30, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => chargeFamilies(family)));
+                builder.AddAttribute(30, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => selectFamily(family)));
 
                 builder.OpenElement(31, "div");
                 builder.AddAttribute(32, "class", "d-flex justify-content-center align-items-center");
@@ -212,7 +212,7 @@ namespace Kiosko.Components.Pages
                 builder.AddAttribute(46, "id", "f-" + family.IdFamilia.ToString());
                 builder.AddAttribute(47, "class", "mb-2 d-flex justify-content-center align-items-center");
                 builder.AddAttribute(48, "style", "aspect-ratio: 1/0.30; border: 1px solid #ccc; " + (selected ? "border-left: 10px solid #DC3545;" : "") + " border-radius: 5px; width: 100%;");
-                builder.AddAttribute(49, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => chargeFamilies(family)));
+                builder.AddAttribute(49, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => selectFamily(family)));
                 builder.OpenElement(50, "p");
                 builder.AddAttribute(51, "class", nameClass);
                 builder.AddAttribute(52, "style", NameClampStyle);
@@ -285,7 +285,7 @@ namespace Kiosko.Components.Pages
             builder.AddAttribute(82, "id", "g-" + group.Id.ToString());
             builder.AddAttribute(83, "class", "d-flex justify-content-center align-items-center p-2");
             builder.AddAttribute(84, "style", " " + (selected ? "border: 3px solid #ccc; background-color: #f4f6f7;" : "border: 1px solid #ccc;") + " border-radius: 25px;");
-            builder.AddAttribute(85, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => chargeGroups(group)));
+            builder.AddAttribute(85, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => selectGroup(group)));
             builder.OpenElement(86, "p");
             builder.AddAttribute(87, "class", "text-center " + (selected ? "fw-bold" : "") + " m-0 text-nowrap");
             builder.AddContent(88, group.Name);
@@ -501,7 +501,7 @@ namespace Kiosko.Components.Pages
             intoCart = articlesService.cart != null && articlesService.cart.cartItems != null && articlesService.cart.cartItems.Count > 0;
         }
 
-        private async void chargeGroups(Models.Group g)
+        private async void selectGroup(Models.Group g)
         {
             groupSel = g;
             if (groupSel != null)
@@ -516,7 +516,7 @@ namespace Kiosko.Components.Pages
             await jsruntime.InvokeVoidAsync("ScrollToTopById", "divAllArticles");
         }
 
-        private async void chargeFamilies(Models.Family f)
+        private async void selectFamily(Models.Family f)
         {
             familySel = f;
             // The group is found from the family, so the group tab follows a sidebar tap. It is

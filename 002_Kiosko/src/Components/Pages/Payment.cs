@@ -224,10 +224,10 @@ public class Payment : ComponentBase
             {
                 // The amount is put straight into the URL path; the payment call allows two
                 // minutes for the customer to use the terminal.
-                var paymentResult = await Utilities.TryYavin("http://" + kioskConfiguration.YavinIP + ":16125/localapi/v4/payment/" + Utilities.CalcularPrecioTotal(articlesService.cart.cartItems), TimeSpan.FromMinutes(2));
-                if (!string.IsNullOrEmpty(paymentResult))
+                var paymentInfo = await Utilities.TryYavin("http://" + kioskConfiguration.YavinIP + ":16125/localapi/v4/payment/" + Utilities.CalcularPrecioTotal(articlesService.cart.cartItems), TimeSpan.FromMinutes(2));
+                if (!string.IsNullOrEmpty(paymentInfo))
                 {
-                    jsonresult = Newtonsoft.Json.Linq.JObject.Parse(paymentResult);
+                    jsonresult = Newtonsoft.Json.Linq.JObject.Parse(paymentInfo);
                     if ((string)jsonresult["status"] == "ok")
                     {
                         // Stores the card ticket text from the terminal reply on the shared

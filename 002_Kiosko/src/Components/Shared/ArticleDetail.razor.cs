@@ -501,11 +501,11 @@ public class ArticleDetail : LayoutComponentBase
                 confirmed = comb.Items.All(item => item.Saltar != 0) || selectedCombinedList.Any(c => c.Nombre == comb.Nombre);
                 foreach (var item in comb.Items)
                 {
-                    var currentCombinado = selectedCombinedList.FirstOrDefault(c => c.Items.Any(e => e.Idarticulo == item.Idarticulo));
+                    var selectedCombinado = selectedCombinedList.FirstOrDefault(c => c.Items.Any(e => e.Idarticulo == item.Idarticulo));
 
-                    if (currentCombinado != null)
+                    if (selectedCombinado != null)
                     {
-                        var currentItemCount = currentCombinado.Items.Count;
+                        var currentItemCount = selectedCombinado.Items.Count;
                         // Si Saltar es 1 y el número de artículos seleccionados en el grupo no es mayor que el número máximo de unidades (Unids), continuar.
                         // Si Saltar es 0 y el número de artículos seleccionados en el grupo es igual al número máximo de unidades (Unids), continuar.
                         confirmed = (item.Saltar == 1 && currentItemCount <= item.Unids) || (item.Saltar == 0 && currentItemCount == item.Unids);
@@ -639,28 +639,28 @@ public class ArticleDetail : LayoutComponentBase
         //ya que a veces sabemos que tienen que ser 0 o 1 o varios, depende del saltar.
         if (currentCombinado != null && currentCombinado.Items != null)
         {
-            var frstIt = currentCombinado.Items.FirstOrDefault();
-            var saltarBtn = frstIt?.Saltar;
-            var unidSalt = frstIt?.Unids;
-            //saltarBtn es 0 cuando debe haber 1 seleccionado
-            if (saltarBtn == 0)
+            var firstItem = currentCombinado.Items.FirstOrDefault();
+            var saltar = firstItem?.Saltar;
+            var unids = firstItem?.Unids;
+            //saltar es 0 cuando debe haber 1 seleccionado
+            if (saltar == 0)
             {
-                var currentCmb = selectedCombinedList?.FirstOrDefault(c => c.Nombre == currentCombinado.Nombre);
-                if (currentCmb != null)
+                var selectedCombinado = selectedCombinedList?.FirstOrDefault(c => c.Nombre == currentCombinado.Nombre);
+                if (selectedCombinado != null)
                 {
-                    var requiredUnids = Convert.ToInt32(unidSalt ?? 0);
+                    var requiredUnids = Convert.ToInt32(unids ?? 0);
                     // The count must equal Unids exactly. Example: Unids 2 with 1 item chosen
                     // shows an alert and keeps the current group.
-                    if (currentCmb.Items.Count != requiredUnids)
+                    if (selectedCombinado.Items.Count != requiredUnids)
                     {
-                        await jsruntime.InvokeVoidAsync("alert", $"El número de elementos seleccionados ({currentCmb.Items.Count}) no coincide con el número requerido ({requiredUnids}).");
+                        await jsruntime.InvokeVoidAsync("alert", $"El número de elementos seleccionados ({selectedCombinado.Items.Count}) no coincide con el número requerido ({requiredUnids}).");
                         return false;
                     }
                 }
                 else
                 {
                     //Si no hay combinado currentCombinado en la lista de los seleccionados, el conteo es 0.
-                    await jsruntime.InvokeVoidAsync("alert", $"El número de elementos seleccionados (0) no coincide con el número requerido ({unidSalt}).");
+                    await jsruntime.InvokeVoidAsync("alert", $"El número de elementos seleccionados (0) no coincide con el número requerido ({unids}).");
                     return false;
                 }
             }

@@ -233,14 +233,14 @@ namespace Kiosko.Services.Articles
             };
             try
             {
-                int idDoc_ = 0;
+                int idDoc = 0;
 
                 var response = await Utilities.SendOrder(body);
 
                 if (!String.IsNullOrEmpty(response))
                 {
                     JObject responseObject = JObject.Parse(response);
-                    idDoc_ = (int)responseObject["id"];
+                    idDoc = (int)responseObject["id"];
 
                     if (byCard)
                     {
@@ -249,7 +249,7 @@ namespace Kiosko.Services.Articles
                         {
                             user = confg.IdTerminal,
                             uuid = settings.Uuid,
-                            message = "function#printall#" + Convert.ToString(idDoc_),
+                            message = "function#printall#" + Convert.ToString(idDoc),
                             destination = Convert.ToString(confg.IdUser)
                         };
                         await Utilities.SendMsg(objectmsg);
@@ -278,7 +278,7 @@ namespace Kiosko.Services.Articles
 
                 }
 
-                if (idDoc_ != 0)
+                if (idDoc != 0)
                 {
                     //Notificar a ordenes
                     string objSend = "{\"MethodName\":\"RefreshOrders\",\"uuid\":\"" + settings.Uuid + "\"}";
@@ -287,7 +287,7 @@ namespace Kiosko.Services.Articles
 
                     try
                     {
-                        await _signalRService.SendOrderCompleted(settings.Uuid, idDoc_);
+                        await _signalRService.SendOrderCompleted(settings.Uuid, idDoc);
                     }
                     catch (Exception e)
                     {
@@ -327,9 +327,9 @@ namespace Kiosko.Services.Articles
                 foreach (var item in terminals.Result)
                 {
                     var jsonString = Newtonsoft.Json.JsonConvert.SerializeObject(item);
-                    Zenvevo.Library.Models.Master.TERMINALES type = Newtonsoft.Json.JsonConvert.DeserializeObject<Zenvevo.Library.Models.Master.TERMINALES>(jsonString);
+                    Zenvevo.Library.Models.Master.TERMINALES terminal = Newtonsoft.Json.JsonConvert.DeserializeObject<Zenvevo.Library.Models.Master.TERMINALES>(jsonString);
 
-                    items.Add(type);
+                    items.Add(terminal);
                 }
 
                 return items;
@@ -345,15 +345,15 @@ namespace Kiosko.Services.Articles
         {
             try
             {
-                var terminals = await Utilities.Customers(response);
+                var customers = await Utilities.Customers(response);
 
                 List<Zenvevo.Library.Models.Master.CLIENTEPROVEEDOR> items = new List<Zenvevo.Library.Models.Master.CLIENTEPROVEEDOR>();
-                foreach (var item in terminals.Result)
+                foreach (var item in customers.Result)
                 {
                     var jsonString = Newtonsoft.Json.JsonConvert.SerializeObject(item);
-                    Zenvevo.Library.Models.Master.CLIENTEPROVEEDOR type = Newtonsoft.Json.JsonConvert.DeserializeObject<Zenvevo.Library.Models.Master.CLIENTEPROVEEDOR>(jsonString);
+                    Zenvevo.Library.Models.Master.CLIENTEPROVEEDOR customer = Newtonsoft.Json.JsonConvert.DeserializeObject<Zenvevo.Library.Models.Master.CLIENTEPROVEEDOR>(jsonString);
 
-                    items.Add(type);
+                    items.Add(customer);
                 }
 
                 return items;
@@ -503,7 +503,7 @@ namespace Kiosko.Services.Articles
         {
             var items = new List<object>();
 
-            double? articleVAT = null;
+            double? articleNetPrice = null;
             double? articleVATPercentage = null;
             foreach (CartItem item in cart.cartItems)
             {
@@ -514,13 +514,13 @@ namespace Kiosko.Services.Articles
                 {
                     foreach (var element in combinado.Items)
                     {
-                        articleVAT = element.PVP != null ? Convert.ToDouble(element.PVP, CultureInfo.InvariantCulture) : null;
+                        articleNetPrice = element.PVP != null ? Convert.ToDouble(element.PVP, CultureInfo.InvariantCulture) : null;
                         articleVATPercentage = element.Tax != null ? Convert.ToDouble(element.Tax, CultureInfo.InvariantCulture) : null;
                         if (articleVATPercentage != null)
                         {
                             var divided = articleVATPercentage / 100;
                             var reduced = 1 + divided;
-                            articleVAT = articleVAT / reduced;
+                            articleNetPrice = articleNetPrice / reduced;
 
                         }
 
@@ -529,7 +529,7 @@ namespace Kiosko.Services.Articles
                             idarticlecategory = element.Idarticulo,
                             article = new { id = element.Idarticulo, name = element.Articulo, kioskName = element.Articulo },
                             unid = 1,//One for each add of the combinado
-                            importeNet = articleVAT,
+                            importeNet = articleNetPrice,
                             vat = articleVATPercentage,
                             idUser = confg.IdUser,
                             idRate = confg.IdRate,
@@ -539,13 +539,13 @@ namespace Kiosko.Services.Articles
                     }
                 }
 
-                articleVAT = item.article.Sale_price != null ? Convert.ToDouble(item.article.Sale_price, CultureInfo.InvariantCulture) : null;
+                articleNetPrice = item.article.Sale_price != null ? Convert.ToDouble(item.article.Sale_price, CultureInfo.InvariantCulture) : null;
                 articleVATPercentage = item.article.Tax != null ? Convert.ToDouble(item.article.Tax, CultureInfo.InvariantCulture) : null;
                 if (articleVATPercentage != null)
                 {
                     var divided = articleVATPercentage / 100;
                     var reduced = 1 + divided;
-                    articleVAT = articleVAT / reduced;
+                    articleNetPrice = articleNetPrice / reduced;
 
                 }
                 
@@ -554,7 +554,7 @@ namespace Kiosko.Services.Articles
                     idarticlecategory = item.article.Id,
                     article = new { id = item.article.Id, name = item.article.Name, kioskName = item.article.Name },
                     unid = item.article.Quantity,
-                    importeNet = articleVAT,
+                    importeNet = articleNetPrice,
                     vat = articleVATPercentage,
                     idUser = confg.IdUser,
                     idRate = confg.IdRate,

@@ -113,7 +113,7 @@ public abstract class PrinterService
 /// </summary>
 public class CmdLine
 {
-    private bool ret { get; set; }
+    private bool isPartial { get; set; }
     public float Y { get; set; }
     public bool Center { get; set; }
     public bool Left { get; set; }
@@ -123,14 +123,14 @@ public class CmdLine
     public bool NormalFont { get; set; }
     public bool Partial
     {
-        get { return ret; }
+        get { return isPartial; }
         // Setting Partial to false ends the line by adding a newline, and does so on each
         // assignment.
         set
         {
             if (value == false)
                 PrintData += "\n";
-            ret = value;
+            isPartial = value;
         }
     }
     public bool Bold { get; set; }

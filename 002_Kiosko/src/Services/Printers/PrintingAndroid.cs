@@ -100,9 +100,9 @@ public class PrintingAndroid : PrinterService
                 // SendTimeout is 1000 ms and applies only to Send; Connect has no timeout of its
                 // own.
                 using Socket connector = new Socket(SocketType.Stream, ProtocolType.IP) { SendTimeout = 1000 };
-                var conn = JsonConvert.DeserializeObject<NetPrinter>(cfg.NetPrinter);
+                var netPrinter = JsonConvert.DeserializeObject<NetPrinter>(cfg.NetPrinter);
 #pragma warning disable CS0618 // El tipo o el miembro están obsoletos
-                connector.Connect(conn.Ip, conn.Port);
+                connector.Connect(netPrinter.Ip, netPrinter.Port);
 #pragma warning restore CS0618 // El tipo o el miembro están obsoletos
                 connector.Send(ByteSplicer.Combine(bytes.ToArray()));
                 connector.Close();
@@ -111,8 +111,8 @@ public class PrintingAndroid : PrinterService
             // Send Commands to USB Printer
             if (!string.IsNullOrEmpty(cfg.UsbPrinter))
             {
-                var UsbPort = JsonConvert.DeserializeObject<UsbPrinter>(cfg.UsbPrinter);
-                using var printer = Printer(UsbPort);
+                var usbPrinter = JsonConvert.DeserializeObject<UsbPrinter>(cfg.UsbPrinter);
+                using var printer = Printer(usbPrinter);
                 printer.Write(ByteSplicer.Combine(bytes.ToArray()));
             }
 

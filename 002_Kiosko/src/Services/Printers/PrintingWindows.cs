@@ -28,7 +28,7 @@ public class PrintingWindows : PrinterService
             printDocument.PrinterSettings.PrinterName = printer;
             // Runs for each page; it does not set HasMorePages, so everything is drawn on one page
             // and any lines below the printable area are lost.
-            printDocument.PrintPage += (sender1, e) =>
+            printDocument.PrintPage += (sender, e) =>
             {
                 float yPosition = 0;
 
