@@ -443,7 +443,7 @@ namespace Kiosko.Services.Articles
                 {
                     new CmdLine() {PrintData = settings.TitleText, Center = true, Bold = true},
                     new CmdLine() {PrintData = localizerNumber == "0" ? "" : "Mesa " + localizerNumber, Center = true, Bold = true},
-                    new CmdLine() {PrintData = "#" + Convert.ToString(response["numero"]).PadLeft(4).Substring(Convert.ToString(response["numero"]).PadLeft(4).Length - 4).Trim(), Bold = true, ExtraBigFont = true, Center = true},
+                    new CmdLine() {PrintData = "#" + Convert.ToString(response["numero"]).PadLeft(4)[^4..].Trim(), Bold = true, ExtraBigFont = true, Center = true},
                     new CmdLine() {PrintData = DateTime.Now.ToString(CultureInfo.CurrentCulture), Center = true},
                     new CmdLine() {PrintData = "\n\r"}
                 };
